@@ -1,0 +1,65 @@
+using UnityEngine;
+using UnityEngine.UI;
+using System.Collections;
+using System.Collections.Generic;
+
+public class FeedbackScript : MonoBehaviour {
+	public InputField feedbackText;
+	public InputField emailText;
+	public Button submitButton;
+	public GameObject feedbackParent;
+	public GameObject submittComplete;
+	private string uploadurl = "http://s01.gameserver.example/feedback/submit";
+
+	void Start () {
+		submitButton.enabled = false;
+		submittComplete.SetActive (false);
+		feedbackParent.SetActive (true);
+	}
+
+	public void feedback (){
+        if (Application.internetReachability != NetworkReachability.NotReachable)
+        {
+            sendfeedback(emailText.text, feedbackText.text, "wmc2015_android");
+        }
+        else
+        {
+            GameConstants.NoNetworkAvailable();
+        }
+    }
+
+	void Update () {
+		// Submit is enabled only while the feedback text is non-empty; the email field may be left
+		// blank.
+		if (feedbackText.text != string.Empty)
+			submitButton.enabled = true;
+		else
+			submitButton.enabled = false;
+	}
+
+
+	public void sendfeedback (string emailid,string feedback, string gameid){
+		WWWForm form = new WWWForm();
+		form.AddField("game_id",gameid);
+		form.AddField("feedback",feedback);
+		form.AddField("email_id",emailid);
+		WWW www = new WWW(uploadurl, form);
+
+		// The confirmation shows and the fields clear right away, before the request finishes. The
+		// form already holds the values passed in, so clearing them does not change what is sent.
+		submittComplete.SetActive (true);
+		feedbackParent.SetActive (false);
+
+		feedbackText.text= string.Empty;
+		emailText.text = string.Empty;
+		StartCoroutine(startupdating(www));
+	}
+
+	private IEnumerator startupdating(WWW www)
+	{
+		yield return www;
+		if (www.error == null) {
+
+		}
+	}	
+}
