@@ -62,10 +62,10 @@ public class EndScreenScript : MonoBehaviour {
         {
             FlurryHelper.LogEvent("End - VF Mode");
 
-            galrotroEndScoreText.text = MatchManager.galrotroScoreText.ToString() + " RUNS!";
+            galrotroEndScoreText.text = MatchManager.vodafoneScoreText.ToString() + " RUNS!";
             galrotroBestEndScoreText.text = GameConstants.galrotroBestScore.ToString() + " RUNS!";
             // Only scores above zero are sent to the contest server.
-            if(MatchManager.galrotroScoreText > 0)
+            if(MatchManager.vodafoneScoreText > 0)
             {
                 submitScore();
             }
@@ -87,7 +87,7 @@ public class EndScreenScript : MonoBehaviour {
                 form.AddField("emailAddress", GameConstants.emailid);
                 form.AddField("googleId", GameConstants.MyPlayerID);
                 form.AddField("googleName", GameConstants.myName);
-                form.AddField("score", MatchManager.galrotroScoreText.ToString());
+                form.AddField("score", MatchManager.vodafoneScoreText.ToString());
                 form.AddField("game_id", "pct20_android");
                 form.AddField("osv", "unity");
                 form.AddField("v", "2.6");

@@ -23,9 +23,9 @@ public class IntroScript : MonoBehaviour {
     public static bool pressed = false;
     private void Awake()
     {
-        // The teaser plays only until isVodaSplashSeen is set by callAfterTeaserFunction, so
+        // The teaser plays only until isVellevikSplashSeen is set by callAfterTeaserFunction, so
         // returning to this screen later skips it.
-        if(!GameConstants.isVodaSplashSeen)
+        if(!GameConstants.isVellevikSplashSeen)
         {
             vodaTeaser.SetActive(true);
             StartCoroutine("callAfterTeaserFunction");
@@ -51,7 +51,7 @@ public class IntroScript : MonoBehaviour {
     {
         yield return new WaitForSeconds(3.5f);
         vodaTeaser.SetActive(false);
-        GameConstants.isVodaSplashSeen = true;
+        GameConstants.isVellevikSplashSeen = true;
     }
     
     void Start()
@@ -317,9 +317,9 @@ public class IntroScript : MonoBehaviour {
                 int coins_NetPractice = GameConstants.Net_CoinMultiplier;
                 int newFreq02 = GameConstants.InterstitFreq_Tour;
 
-                int galrotroUnlockStatus = GameConstants.VodaContestUnlockStatus;
-                int galrotroInfoStatus = GameConstants.VodaContestInfoStatus;
-                string galrotroUnlockString = GameConstants.VodaContestUnlockString;
+                int galrotroUnlockStatus = GameConstants.VellevikContestUnlockStatus;
+                int galrotroInfoStatus = GameConstants.VellevikContestInfoStatus;
+                string galrotroUnlockString = GameConstants.VellevikContestUnlockString;
                 
 
                 if (result["interstitial_timer"] != null)
@@ -370,27 +370,27 @@ public class IntroScript : MonoBehaviour {
                 {
                     bool isIntVoda = int.TryParse(extras["galrotro_unlock_status"].ToString().Trim(), out galrotroUnlockStatus);
                     if (isIntVoda)
-                        GameConstants.VodaContestUnlockStatus = galrotroUnlockStatus;
+                        GameConstants.VellevikContestUnlockStatus = galrotroUnlockStatus;
                 }
 
                 if (result["extras"] != null)
                 {
                     bool isIntVoda = int.TryParse(extras["voda_info_status"].ToString().Trim(), out galrotroInfoStatus);
                     if (isIntVoda)
-                        GameConstants.VodaContestInfoStatus = galrotroInfoStatus;
+                        GameConstants.VellevikContestInfoStatus = galrotroInfoStatus;
                 }
 
                 if (result["extras"] != null)
                 {
                     // The unlock and in-game strings are taken as given, with no parsing, and
                     // overwrite the current values whenever extras is present.
-                    GameConstants.VodaContestUnlockString = extras["galrotro_unlock_string"].ToString();
+                    GameConstants.VellevikContestUnlockString = extras["galrotro_unlock_string"].ToString();
                 }
 
                 if (result["extras"] != null)
                 {
-                    GameConstants.VodaContestInGameString = extras["galrotro_ingame_string"].ToString();
-                    Debug.Log("VODA GAME STRING " + GameConstants.VodaContestInGameString);
+                    GameConstants.VellevikContestInGameString = extras["galrotro_ingame_string"].ToString();
+                    Debug.Log("VODA GAME STRING " + GameConstants.VellevikContestInGameString);
                 }
 
             }

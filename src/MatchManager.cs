@@ -217,7 +217,7 @@ public class MatchManager : MonoBehaviour {
         
         // This branch covers all full matches. Super-over and sponsored-contest modes only set up
         // their own UI below.
-        if (!GameConstants.isNetPractice && !GameConstants.isVodafoneContest)
+        if (!GameConstants.isNetPractice && !GameConstants.isGalrotroContest)
         {
 			GameConstants.matchCounter++;
 
@@ -1026,14 +1026,14 @@ public class MatchManager : MonoBehaviour {
 					SO_CountryName.text = "BAN";
 					break;
 				}
-			} else if (GameConstants.isVodafoneContest)
+			} else if (GameConstants.isGalrotroContest)
 			{
 				FlurryHelper.LogEvent ("Start - VF Mode");
 				matchUI.SetActive (false);
 				netPracticeUI.SetActive (false);
 				vellevikContestBottomUI.SetActive(true);
 				// The contest's best score is kept in GameConstants and raised in Out.
-				vellevikContestBestScoreText.text = GameConstants.vodafoneBestScore.ToString();
+				vellevikContestBestScoreText.text = GameConstants.galrotroBestScore.ToString();
 				GameConstants.vellevikMatchesCount++;
 			}
 		}
@@ -1138,7 +1138,7 @@ public class MatchManager : MonoBehaviour {
 	}
     public void SetScore(int runs)
     {
-		if (!GameConstants.isVodafoneContest) {
+		if (!GameConstants.isGalrotroContest) {
 
 			if (runs == 6) {
 				CareerScript.profileSixesHit++;
@@ -1330,7 +1330,7 @@ public class MatchManager : MonoBehaviour {
 		// flight of the ball.
 		if (MatchScript.isPowerShot) {
 			PowerShotScript.CallUpdate(StoreHelper.totalPowerShots);
-			VellevikShotScript.CallUpdate(StoreHelper.totalVellevikShots);
+			VellevikShotScript.CallUpdate(StoreHelper.totalVodaShots);
 			MatchScript.isPowerShot = false;
 			if(!GameConstants.isNetPractice){
 				matchScript.sptPowerShotActive.gameObject.SetActive(false);
@@ -1339,7 +1339,7 @@ public class MatchManager : MonoBehaviour {
 			}
 			Debug.Log("Power shot deactivated.");
 		}
-		if (!GameConstants.isNetPractice && !GameConstants.isVodafoneContest) {
+		if (!GameConstants.isNetPractice && !GameConstants.isGalrotroContest) {
 			currentRunText.text = runs.ToString ();
 			score += runs;
 
@@ -1592,7 +1592,7 @@ public class MatchManager : MonoBehaviour {
 					RunsPopup.gameObject.SetActive (false);
 				}
 			}
-		} else if (GameConstants.isVodafoneContest)
+		} else if (GameConstants.isGalrotroContest)
 		{
 			Debug.Log ("VODAFONE SCORE" + score.ToString());
 			score += runs;
@@ -1690,7 +1690,7 @@ public class MatchManager : MonoBehaviour {
 	}
 
 	public void updateOvers(){
-		if (!GameConstants.isNetPractice && !GameConstants.isVodafoneContest) {
+		if (!GameConstants.isNetPractice && !GameConstants.isGalrotroContest) {
 			isFreeHit = false;
 			// Only legal deliveries advance the ball count and the batsman's balls faced. Wides
 			// and no-balls are handled in the branches below.
@@ -1707,6 +1707,7 @@ public class MatchManager : MonoBehaviour {
 					over++;
 					overBall = 0;
 				}
+				BowlerScript.currentBall = overBall;
 				// Ten completed overs ends a normal match as a loss, even if the target has not
 				// been reached.
 				if (over >= 10) {
@@ -2046,7 +2047,7 @@ public class MatchManager : MonoBehaviour {
 				isWideBall = false;
 			}
 			netOverText.text = over.ToString () + "." + overBall.ToString ();
-		} else if (GameConstants.isVodafoneContest)
+		} else if (GameConstants.isGalrotroContest)
 		{
 			// In sponsored-contest mode, extras change only the score. Overs are not tracked, and
 			// the wide and no-ball flags are just cleared.
@@ -2082,7 +2083,7 @@ public class MatchManager : MonoBehaviour {
 
 		// Only normal, non-knockout, non-challenge matches can be won by a wide here. The knockout
 		// branch below runs only when the first condition fails.
-		if (!GameConstants.isNetPractice  && !GameConstants.isVodafoneContest) {
+		if (!GameConstants.isNetPractice  && !GameConstants.isGalrotroContest) {
 			if (!(PlayerPrefs.GetString ("Tournament in Progress") == "Tournament4") && !GameConstants.isChallengeMode) {
 				if (wickets < oppWicketConst && score > opponentScore) {
 					Win ();
@@ -2186,7 +2187,7 @@ public class MatchManager : MonoBehaviour {
 		Debug.Log ("Opponent score :" + opponentScore);
 		print ("our wickets : " + wickets);
 		print ("Opponent wickets : " + oppWicketConst);
-		if (!GameConstants.isNetPractice && !GameConstants.isVodafoneContest) {
+		if (!GameConstants.isNetPractice && !GameConstants.isGalrotroContest) {
 			// A wicket costs 30 coins in normal matches, mirroring the 30 awarded per six.
 			StoreHelper.totalUserCoins -= 30;
 			wickets++;
@@ -2383,13 +2384,13 @@ public class MatchManager : MonoBehaviour {
 				// Otherwise, a new batsman with a random hand comes in after a short delay.
 				StartCoroutine (New_setLeftRight_SuperOver ());
 			}
-		} else if (GameConstants.isVodafoneContest)
+		} else if (GameConstants.isGalrotroContest)
 		{
 			// In the sponsored contest, a single wicket ends the innings, and the best score only
 			// ever increases.
 			vodafoneScoreText = score;
-			if (vodafoneScoreText > GameConstants.vodafoneBestScore) {
-				GameConstants.vodafoneBestScore = vodafoneScoreText;
+			if (vodafoneScoreText > GameConstants.galrotroBestScore) {
+				GameConstants.galrotroBestScore = vodafoneScoreText;
 			}
 			StartCoroutine (DelayLose ());
 		
@@ -2905,7 +2906,7 @@ public class MatchManager : MonoBehaviour {
 			
 			matchPauseScreen.SetActive (true);
 		}
-		if (GameConstants.isVodafoneContest) {
+		if (GameConstants.isGalrotroContest) {
 			vodafonePauseUI.SetActive (true);
 
 		}
@@ -2921,7 +2922,7 @@ public class MatchManager : MonoBehaviour {
 			print ("not active");
 			GameConstants.isGamePaused = false;
 			PowerShotScript.CallUpdate (StoreHelper.totalPowerShots);
-			VellevikShotScript.CallUpdate(StoreHelper.totalVellevikShots);
+			VellevikShotScript.CallUpdate(StoreHelper.totalVodaShots);
 			if (GameConstants.isNetPractice || GameConstants.isChallengeMode) {
 				pauseScreenNetPractice.SetActive (false);
 			} else {
@@ -2936,7 +2937,7 @@ public class MatchManager : MonoBehaviour {
 			Time.timeScale = 1f;
 			GameConstants.isGamePaused = false;
 			PowerShotScript.CallUpdate (StoreHelper.totalPowerShots);
-			VellevikShotScript.CallUpdate(StoreHelper.totalVellevikShots);
+			VellevikShotScript.CallUpdate(StoreHelper.totalVodaShots);
 			if (GameConstants.isNetPractice || GameConstants.isChallengeMode) {
 				pauseScreenNetPractice.SetActive (false);
 
@@ -2944,7 +2945,7 @@ public class MatchManager : MonoBehaviour {
 				matchPauseScreen.SetActive (false);
 
 			}
-			if (GameConstants.isVodafoneContest) {
+			if (GameConstants.isGalrotroContest) {
 				vodafonePauseUI.SetActive (false);
 
 			}

@@ -632,7 +632,7 @@ public class MenuVisibilityScript : MonoBehaviour
     /// </summary>
     public void checkVodaLockedorNot()
     {
-        if (GameConstants.VodaContestUnlockStatus == 1)
+        if (GameConstants.VellevikContestUnlockStatus == 1)
         {
             if (GameConstants.signInTermsShown)
             {
@@ -647,17 +647,17 @@ public class MenuVisibilityScript : MonoBehaviour
             galrotroSignInPopup.SetActive(true);
             }
         }
-        else if (GameConstants.VodaContestUnlockStatus == 0)
+        else if (GameConstants.VellevikContestUnlockStatus == 0)
         {
             FlurryHelper.LogEvent("Contest Popup - Before");
-            vodapopupText.text = GameConstants.VodaContestUnlockString;
+            vodapopupText.text = GameConstants.VellevikContestUnlockString;
             GameConstants.isFeedbackOn = true;
            galrotroUnlockPopup.SetActive(true);
         }
             else {
                 FlurryHelper.LogEvent("Contest Popup - End");
 
-            vodapopupText.text = GameConstants.VodaContestUnlockString;
+            vodapopupText.text = GameConstants.VellevikContestUnlockString;
             GameConstants.isFeedbackOn = true;
         galrotroUnlockPopup.SetActive(true);
 

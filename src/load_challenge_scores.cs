@@ -158,6 +158,8 @@ public class load_challenge_scores : MonoBehaviour {
 					StartCoroutine (Store_LoadData_Online ());
 					//GET KNOCKOUT DESCRIPTIONS 
 					StartCoroutine (knockout_description_online());
+					//GET PLAYER NAMES 
+					StartCoroutine (PlayerNames_Online ());
 				} else {
 					LoadData_Offline ();
 					LoadPNSTIMEOffline ();
@@ -165,6 +167,7 @@ public class load_challenge_scores : MonoBehaviour {
 					LoadScoreDataOffline ();
 					Store_LoadData_Offline ();
 					knockout_description_offline();
+					PlayerNames_Offline ();
 				}
 				// A fixed ten-second wait stands in for completion: the loading screen hides and
 				// permissions are asked after ten seconds whether or not the downloads have
@@ -195,6 +198,8 @@ public class load_challenge_scores : MonoBehaviour {
 				StartCoroutine (Store_LoadData_Online ());
 				//GET KNOCKOUT DESCRIPTIONS 
 				StartCoroutine (knockout_description_online());
+				//GET PLAYER NAMES 
+				StartCoroutine (PlayerNames_Online ());
 			} else {
 				print("OFF line version 1st time when internet not connected");
 				LoadData_Offline ();
@@ -203,6 +208,7 @@ public class load_challenge_scores : MonoBehaviour {
 				LoadScoreDataOffline ();
 				Store_LoadData_Offline ();
 				knockout_description_offline();
+				PlayerNames_Offline ();
 			}
 			yield return new WaitForSeconds (10);
 			FetchingData_loadingScreen.SetActive (false);
@@ -541,5 +547,57 @@ public class load_challenge_scores : MonoBehaviour {
 			_knockout_description_string [j] = (string)dynamic_values_knockout_description ["knockout_description_tag"] [j] ["Description"];
 		}
 		PlayerPrefsX.SetStringArray ("KnockoutDescription", _knockout_description_string);
+	}
+
+	// PLAYER NAMES OFFLINE
+	void PlayerNames_Offline()
+	{
+		TextAsset txt = (TextAsset)Resources.Load ("player_names", typeof(TextAsset));
+		jsonstring_PlayerNames = txt.text;
+		dynamic_values_PlayerNames = SimpleJSON.JSON.Parse (jsonstring_PlayerNames);
+		SavePlayerNames ();
+	}
+	// PLAYER NAMES ONLINE
+	IEnumerator PlayerNames_Online()
+	{
+		string rooturl1 = GameConstants.INTERS_FREQUENCY_LINK;
+		WWW rootwww1 = new WWW (rooturl1);
+		yield return rootwww1;
+		if (rootwww1.error == null) {
+			rootjsonstring1_PlayerNames = rootwww1.data;
+		}
+		root_values1_PlayerNames = SimpleJSON.JSON.Parse (rootjsonstring1_PlayerNames);
+		string url = (string)root_values1_PlayerNames ["result"] ["extras"] ["player_names"];
+		WWW www = new WWW (url);
+		yield return www;
+		if (www.error == null) {
+			jsonstring_PlayerNames = www.data;
+		} else {
+			TextAsset txt = (TextAsset)Resources.Load ("player_names", typeof(TextAsset));
+			jsonstring_PlayerNames = txt.text;
+		}
+		dynamic_values_PlayerNames = SimpleJSON.JSON.Parse (jsonstring_PlayerNames);
+		SavePlayerNames ();
+	}
+	// Each team's 14 names, types, batting styles and skill indices are saved under "<team>_*"
+	// and again as the "<team>_*Temp" copies a match reads.
+	void SavePlayerNames()
+	{
+		for (int i = 0; i < teams.Length; i++) {
+			for (int j = 0; j < 14; j++) {
+				players [j] = (string)dynamic_values_PlayerNames [teams [i]] ["Players"] [j];
+				playertype [j] = (string)dynamic_values_PlayerNames [teams [i]] ["PlayerType"] [j];
+				battingstyle [j] = (string)dynamic_values_PlayerNames [teams [i]] ["BattingStyle"] [j];
+				skillindex [j] = dynamic_values_PlayerNames [teams [i]] ["SkillIndex"] [j].AsInt;
+			}
+			PlayerPrefsX.SetStringArray (teams [i] + "_Players", players);
+			PlayerPrefsX.SetStringArray (teams [i] + "_PlayerType", playertype);
+			PlayerPrefsX.SetStringArray (teams [i] + "_BattingStyle", battingstyle);
+			PlayerPrefsX.SetIntArray (teams [i] + "_SkillIndex", skillindex);
+			PlayerPrefsX.SetStringArray (teams [i] + "_PlayersTemp", players);
+			PlayerPrefsX.SetStringArray (teams [i] + "_PlayerTypeTemp", playertype);
+			PlayerPrefsX.SetStringArray (teams [i] + "_BattingStyleTemp", battingstyle);
+			PlayerPrefsX.SetIntArray (teams [i] + "_SkillIndexTemp", skillindex);
+		}
 	}
 }

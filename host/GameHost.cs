@@ -1,0 +1,128 @@
+// The start: loads IntroScene through the scene registry and runs typed commands on the game clock.
+//   click Component.method [argument] | click GameObject.method [argument]   a button's onClick
+//   key KeyCode          the key goes down for one frame, then up
+//   wait N               N seconds of game time
+//   show                 the scene and its active objects with their texts
+//   prefs                the PlayerPrefs keys and values
+//   background | foreground   the app leaves / comes back to the screen
+//   quit
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using UnityEngine;
+using UnityEngine.EventSystems;
+
+public static class GameHost
+{
+	static Dictionary<FieldInfo, object> snapshot;
+
+	// Starts the game as a fresh launch of the app: the game's static state as on a new process,
+	// PlayerPrefs read from their file, and the first scene.
+	public static void Launch ()
+	{
+		if (StandIns.Settings.Online) StandIns.GameServer.Start (StandIns.Settings.ServerPort);
+		Restore ();
+		Engine.Reset ();
+		PlayerPrefs.Reload ();
+		Engine.SceneBuilder = Scenes.Build;
+		Engine.LoadScene ("IntroScene");
+		Engine.Frame ();
+	}
+
+	static IEnumerable<FieldInfo> Statics ()
+	{
+		foreach (Type t in typeof (IntroScript).Assembly.GetTypes ().Concat (typeof (Social).Assembly.GetTypes ()))
+			if (!t.IsGenericTypeDefinition && t.Namespace != "StandIns")
+				foreach (FieldInfo f in t.GetFields (BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					if (!f.IsLiteral && !f.IsInitOnly)
+						yield return f;
+	}
+
+	static void Restore ()
+	{
+		if (snapshot == null) {
+			snapshot = new Dictionary<FieldInfo, object> ();
+			foreach (FieldInfo f in Statics ()) {
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor (f.DeclaringType.TypeHandle);
+				snapshot [f] = Copy (f.GetValue (null));
+			}
+			return;
+		}
+		foreach (var entry in snapshot) entry.Key.SetValue (null, Copy (entry.Value));
+	}
+
+	static object Copy (object value) { return value is Array a ? a.Clone () : value; }
+
+	public static string Execute (string line)
+	{
+		string[] words = line.Trim ().Split (' ', 2, StringSplitOptions.RemoveEmptyEntries);
+		if (words.Length == 0) return string.Empty;
+		string rest = words.Length > 1 ? words [1].Trim () : string.Empty;
+		switch (words [0]) {
+		case "click": return Click (rest);
+		case "key":
+			if (!Enum.TryParse (rest, out KeyCode key)) return "unknown key: " + rest;
+			Input.SetKey (key, true);
+			Engine.Frame ();
+			Input.SetKey (key, false);
+			Engine.Frame ();
+			return string.Empty;
+		case "wait":
+			if (!float.TryParse (rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) return "wait takes seconds";
+			Engine.Run (seconds);
+			return string.Empty;
+		case "show": return Show ();
+		case "prefs": return string.Join ("\n", PlayerPrefs.Entries.Select (e => e.Key + " = " + e.Value.Substring (2)));
+		case "background": Engine.Broadcast ("OnApplicationFocus", false); Engine.Broadcast ("OnApplicationPause", true); Engine.Frame (); return string.Empty;
+		case "foreground": Engine.Broadcast ("OnApplicationPause", false); Engine.Broadcast ("OnApplicationFocus", true); Engine.Frame (); return string.Empty;
+		case "quit": Application.Quit (); return string.Empty;
+		}
+		return "unknown command: " + words [0];
+	}
+
+	static IEnumerable<Component> Live () { return Engine.Objects.Where (o => o.activeInHierarchy).SelectMany (o => o.GetComponents<Component> ()); }
+
+	static string Click (string target)
+	{
+		string[] parts = target.Split (' ', 2);
+		string[] name = parts [0].Split ('.');
+		if (name.Length != 2) return "click takes Component.method";
+		foreach (Component c in Live ().Where (c => c.GetType ().Name == name [0] || c.gameObject.name == name [0])) {
+			MethodInfo m = c.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public)
+				.FirstOrDefault (x => x.Name == name [1] && x.GetParameters ().Length == (parts.Length > 1 ? 1 : 0));
+			if (m == null) continue;
+			object[] args = null;
+			if (parts.Length > 1) {
+				try { args = new[] { System.Convert.ChangeType (parts [1], m.GetParameters () [0].ParameterType, CultureInfo.InvariantCulture) }; }
+				catch (Exception) { return name [1] + " does not take " + parts [1]; }
+			}
+			if (c is MonoBehaviour b) Engine.Call (b, m, args);
+			else m.Invoke (c, args);
+			Engine.Frame ();
+			return string.Empty;
+		}
+		return "nothing active has " + parts [0];
+	}
+
+	public static string Show ()
+	{
+		StringBuilder s = new StringBuilder ("scene: " + Engine.SceneName + "\n");
+		foreach (GameObject root in Engine.Objects.Where (o => o.transform.parent == null && o.activeInHierarchy))
+			List (root, 0, s);
+		return s.ToString ().TrimEnd ();
+	}
+
+	static void List (GameObject o, int depth, StringBuilder s)
+	{
+		s.Append (new string (' ', depth * 2)).Append (o.name);
+		string text = o.GetComponent<UnityEngine.UI.Text> ()?.text ?? o.GetComponent<TextMesh> ()?.text ?? o.GetComponent<UnityEngine.UI.InputField> ()?.text;
+		if (!string.IsNullOrEmpty (text)) s.Append (": \"").Append (text.Replace ("\n", "\\n")).Append ('"');
+		s.Append ('\n');
+		foreach (Transform child in o.transform)
+			if (child.gameObject.activeSelf) List (child.gameObject, depth + 1, s);
+	}
+}

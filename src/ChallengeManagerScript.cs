@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ChallengeManagerScript : MonoBehaviour {
+
+	public static bool isChallengeWon;
+}
