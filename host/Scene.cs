@@ -106,7 +106,7 @@ public class Scene
 			asset.name = name;
 			return asset;
 		}
-		if (type.IsClass && type.IsSerializable && type.GetConstructor (Type.EmptyTypes) != null) {
+		if (type.IsClass && type.IsDefined (typeof (SerializableAttribute), false) && type.GetConstructor (Type.EmptyTypes) != null) {
 			object plain = Activator.CreateInstance (type);
 			foreach (FieldInfo f in type.GetFields ()) FillField (plain, f);
 			return plain;
