@@ -4,6 +4,8 @@
 //   wait N               N seconds of game time
 //   show                 the scene and its active objects with their texts
 //   prefs                the PlayerPrefs keys and values
+//   field Type.member    a public field or property of the active component, or a static one
+//   drag Object DX FRAMES   a finger drags DX pixels across the object over FRAMES frames
 //   background | foreground   the app leaves / comes back to the screen
 //   quit
 using System;
@@ -76,6 +78,8 @@ public static class GameHost
 			Engine.Run (seconds);
 			return string.Empty;
 		case "show": return Show ();
+		case "field": return Field (rest);
+		case "drag": return Drag (rest);
 		case "prefs": return string.Join ("\n", PlayerPrefs.Entries.Select (e => e.Key + " = " + e.Value.Substring (2)));
 		case "background": Engine.Broadcast ("OnApplicationFocus", false); Engine.Broadcast ("OnApplicationPause", true); Engine.Frame (); return string.Empty;
 		case "foreground": Engine.Broadcast ("OnApplicationPause", false); Engine.Broadcast ("OnApplicationFocus", true); Engine.Frame (); return string.Empty;
@@ -100,12 +104,42 @@ public static class GameHost
 				try { args = new[] { System.Convert.ChangeType (parts [1], m.GetParameters () [0].ParameterType, CultureInfo.InvariantCulture) }; }
 				catch (Exception) { return name [1] + " does not take " + parts [1]; }
 			}
-			if (c is MonoBehaviour b) Engine.Call (b, m, args);
-			else m.Invoke (c, args);
+			object result = c is MonoBehaviour b ? Engine.Call (b, m, args) : m.Invoke (c, args);
 			Engine.Frame ();
-			return string.Empty;
+			return result == null || result is IEnumerator ? string.Empty : name [1] + " returned " + result;
 		}
 		return "nothing active has " + parts [0];
+	}
+
+	// A public field or property's value: of the active component (Component.member) or a static one.
+	static string Field (string target)
+	{
+		string[] name = target.Split ('.');
+		if (name.Length != 2) return "field takes Type.member";
+		object owner = Live ().FirstOrDefault (c => c.GetType ().Name == name [0]);
+		Type type = owner?.GetType () ?? typeof (IntroScript).Assembly.GetType (name [0]);
+		MemberInfo m = type?.GetMember (name [1], BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance).FirstOrDefault ();
+		object value = m is FieldInfo f ? f.GetValue (owner) : m is PropertyInfo p ? p.GetValue (owner) : null;
+		if (m == null) return "nothing has " + target;
+		return target + " = " + (value is Array a ? string.Join (", ", a.Cast<object> ()) : value);
+	}
+
+	// A finger drags across an object: the drag events reach its handlers as the EventSystem sends them.
+	static string Drag (string target)
+	{
+		string[] args = target.Split (' ');
+		GameObject o = GameObject.Find (args [0]);
+		if (o == null || args.Length != 3 || !float.TryParse (args [1], out float dx) || !int.TryParse (args [2], out int frames) || frames < 1)
+			return "drag takes Object DX FRAMES";
+		PointerEventData e = new PointerEventData { delta = new Vector2 (dx / frames, 0f) };
+		foreach (IBeginDragHandler h in o.GetComponents<IBeginDragHandler> ()) h.OnBeginDrag (e);
+		for (int i = 0; i < frames; i++) {
+			foreach (IDragHandler h in o.GetComponents<IDragHandler> ()) h.OnDrag (e);
+			Engine.Frame ();
+		}
+		foreach (IEndDragHandler h in o.GetComponents<IEndDragHandler> ()) h.OnEndDrag (e);
+		Engine.Frame ();
+		return string.Empty;
 	}
 
 	public static string Show ()
@@ -121,6 +155,7 @@ public static class GameHost
 		s.Append (new string (' ', depth * 2)).Append (o.name);
 		string text = o.GetComponent<UnityEngine.UI.Text> ()?.text ?? o.GetComponent<TextMesh> ()?.text ?? o.GetComponent<UnityEngine.UI.InputField> ()?.text;
 		if (!string.IsNullOrEmpty (text)) s.Append (": \"").Append (text.Replace ("\n", "\\n")).Append ('"');
+		if (o.GetComponent<UnityEngine.UI.Toggle> ()?.isOn == true) s.Append (" [on]");
 		s.Append ('\n');
 		foreach (Transform child in o.transform)
 			if (child.gameObject.activeSelf) List (child.gameObject, depth + 1, s);

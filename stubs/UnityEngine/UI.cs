@@ -29,6 +29,7 @@ namespace UnityEngine
 		public int GetInteger (string name) { return parameters.TryGetValue (name, out object v) ? (int)v : 0; }
 		public void SetBool (string name, bool value) { parameters [name] = value; }
 		public bool GetBool (string name) { return parameters.TryGetValue (name, out object v) && (bool)v; }
+		public override string ToString () { return base.ToString () + " {" + string.Join (", ", parameters) + "}"; }
 	}
 
 	public class Animation : Behaviour
