@@ -4,8 +4,11 @@
 //   wait N               N seconds of game time
 //   show                 the scene and its active objects with their texts
 //   prefs                the PlayerPrefs keys and values
-//   field Type.member    a public field or property of the active component, or a static one
+//   field Type.member    a public field or property of the active component (or GameObject.member), or a static one
 //   drag Object DX FRAMES   a finger drags DX pixels across the object over FRAMES frames
+//   type Object text     the user types text into the active object's InputField (no text: clears it)
+//   notify open_url [message]   a push notification reaches the device
+//   page LINK            the shown web view's page follows a link (uniwebview://PATH reaches the game)
 //   background | foreground   the app leaves / comes back to the screen
 //   quit
 using System;
@@ -80,10 +83,31 @@ public static class GameHost
 		case "show": return Show ();
 		case "field": return Field (rest);
 		case "drag": return Drag (rest);
+		case "page": {
+			UniWebView view = Engine.Objects.SelectMany (o => o.GetComponents<UniWebView> ()).LastOrDefault (v => v.shown);
+			if (view == null) return "no web view is shown";
+			view.ClickLink (rest);
+			Engine.Frame ();
+			return string.Empty;
+		}
 		case "prefs": return string.Join ("\n", PlayerPrefs.Entries.Select (e => e.Key + " = " + e.Value.Substring (2)));
 		case "background": Engine.Broadcast ("OnApplicationFocus", false); Engine.Broadcast ("OnApplicationPause", true); Engine.Frame (); return string.Empty;
 		case "foreground": Engine.Broadcast ("OnApplicationPause", false); Engine.Broadcast ("OnApplicationFocus", true); Engine.Frame (); return string.Empty;
 		case "quit": Application.Quit (); return string.Empty;
+		case "type": {
+			string[] p = rest.Split (' ', 2);
+			UnityEngine.UI.InputField field = Live ().OfType<UnityEngine.UI.InputField> ().FirstOrDefault (f => f.gameObject.name == p [0]);
+			if (field == null) return "nothing active has " + p [0];
+			field.text = p.Length > 1 ? p [1] : string.Empty;
+			Engine.Frame ();
+			return string.Empty;
+		}
+		case "notify": {
+			string[] p = rest.Split (' ', 2);
+			Prime31.GoogleCloudMessagingManager.deliverNotification (new Dictionary<string, object> { ["badge"] = 1, ["message"] = p.Length > 1 ? p [1] : string.Empty, ["open_url"] = p [0] });
+			Engine.Frame ();
+			return string.Empty;
+		}
 		}
 		return "unknown command: " + words [0];
 	}
@@ -116,9 +140,10 @@ public static class GameHost
 	{
 		string[] name = target.Split ('.');
 		if (name.Length != 2) return "field takes Type.member";
-		object owner = Live ().FirstOrDefault (c => c.GetType ().Name == name [0]);
+		const BindingFlags all = BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance;
+		object owner = Live ().FirstOrDefault (c => (c.GetType ().Name == name [0] || c.gameObject.name == name [0]) && c.GetType ().GetMember (name [1], all).Length > 0);
 		Type type = owner?.GetType () ?? typeof (IntroScript).Assembly.GetType (name [0]);
-		MemberInfo m = type?.GetMember (name [1], BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance).FirstOrDefault ();
+		MemberInfo m = type?.GetMember (name [1], all).FirstOrDefault ();
 		object value = m is FieldInfo f ? f.GetValue (owner) : m is PropertyInfo p ? p.GetValue (owner) : null;
 		if (m == null) return "nothing has " + target;
 		return target + " = " + (value is Array a ? string.Join (", ", a.Cast<object> ()) : value);

@@ -11,6 +11,7 @@ using UnityEngine.UI.Extensions;
 public static class Scenes
 {
 	const string Menu = "MenuVisibilityScript.";
+	const string Daily = "_DailyRewardsScreen.Daily_reward_screen";
 
 	static readonly Dictionary<string, Func<Scene>> registry = new Dictionary<string, Func<Scene>> {
 		["IntroScene"] = () => new Scene ()
@@ -63,6 +64,10 @@ public static class Scenes
 			.Under ("Tournament1Script.*", Menu + "tournament1Btn").Under ("Tournament2Script.*", Menu + "tournament2Btn")
 			.Under ("Tournament3Script.*", Menu + "tournament3Btn").Under ("Tournament4Script1.*", Menu + "tournament4Btn")
 			.Under ("Tournament1Script.Select_opponents_down", Menu + "playerTeamSelectBtn")
+			// The Tri-Series opponent controls and Play show only when their screen turns them on;
+			// the locked tournaments' buttons start not interactable (OnEnable opens unlocked ones).
+			.Off (Menu + "RandomOpponentButton", Menu + "OpponentSelectButton", Menu + "matchPlayBtn", "Tournament1Script.Select_opponents_down")
+			.Set<TournamentUnlockScript> (t => t.tournament2_Btn.interactable = t.tournament3_Btn.interactable = t.tournament4_Btn.interactable = false)
 			.Under ("CareerScript.*", Menu + "careerScreenBtn")
 			.Under ("EndScreenScript.*", Menu + "endScreenObject")
 			.Under ("SuperScorer_team_selection.*", Menu + "netpracticeGameObjectBtn")
@@ -71,10 +76,18 @@ public static class Scenes
 			.Under ("Challenge_win_lose_screen.*", Menu + "endScreenObject")
 			.Under ("LeaderboardScript.*", Menu + "galrotroScreenBtns")
 			.Under ("MenuPromoScript.*", Menu + "promoScreen")
+			.Under ("FeedbackScript.feedbackText", "FeedbackScript.feedbackParent").Under ("FeedbackScript.emailText", "FeedbackScript.feedbackParent")
+			.Under ("FeedbackScript.submitButton", "FeedbackScript.feedbackParent")
 			.Len ("TeamSelection.Selected_team_green_panel", 14)
 			.Len ("SuperScorer_team_selection.Selected_Obj", 9).Len ("SuperScorer_team_selection.Normal_Obj", 9)
+			.Off ("SuperScorer_team_selection.OverSelectionScreen", "SuperScorer_team_selection.Back_superScorer")
+			.Under ("SuperScorer_team_selection.points_earned", Menu + "LoseNetPracticeScreen")
+			.Under ("SuperScorer_team_selection.PowerShot_earned", Menu + "LoseNetPracticeScreen")
 			.Len ("_DailyRewardsScreen.ClaimButton", 5).Len ("_DailyRewardsScreen.LockedButton", 5).Len ("_DailyRewardsScreen.Locked_text", 5)
 			.Len ("_DailyRewardsScreen.coin_img", 5).Len ("_DailyRewardsScreen.powershot_number_text", 5).Len ("_DailyRewardsScreen.Green_check", 5)
+			.Off ("_DailyRewardsScreen.ClaimButton", "_DailyRewardsScreen.LockedButton", "_DailyRewardsScreen.Green_check")
+			.Under ("_DailyRewardsScreen.ClaimButton", Daily).Under ("_DailyRewardsScreen.LockedButton", Daily).Under ("_DailyRewardsScreen.Locked_text", Daily)
+			.Under ("_DailyRewardsScreen.coin_img", Daily).Under ("_DailyRewardsScreen.powershot_number_text", Daily).Under ("_DailyRewardsScreen.Green_check", Daily)
 			.Len ("load_challenge_scores._levels", 5)
 			.Len ("Levels.Score", 10).Len ("Levels.Over", 10).Len ("Levels.Wicket", 10).Len ("Levels.OpponentScore", 10)
 			.Len ("PremeirKnock.Score", 7).Len ("PremeirKnock.Over", 7).Len ("PremeirKnock.Wicket", 7).Len ("PremeirKnock.OpponentScore", 7)
@@ -87,9 +100,11 @@ public static class Scenes
 			.Len ("Knockout_setup.locked", 7).Len ("Knockout_setup.won", 7).Len ("Knockout_setup.play", 7).Len ("Knockout_setup.description", 7)
 			.Len ("TransitionEffect.locked", 50)
 			.Under (Menu + "new_screen_premier_knockout", Menu + "tournament4MatchUpButton")
+			.Under (Menu + "premier_knockout_lose_screen", Menu + "loseScreenObject")
 			.Off ("_DailyRewardsScreen.Daily_reward_screen", "MenuScreenScript.permissionPopup", "MenuScreenScript.accountPermissionPopup",
 				"MenuScreenScript.progressPopup", "TournamentUnlockScript.unlockPopup", "load_challenge_scores.FetchingData_loadingScreen",
-				"TransitionEffect.Challenge_screen", "FeedbackScript.submittComplete", "StoreScript.AdPopUp")
+				"TransitionEffect.Challenge_screen", "FeedbackScript.submittComplete", "StoreScript.AdPopUp",
+				"LeaderboardScript.closeBtn", "LeaderboardScript.leaderCloseBtn", "LeaderboardScript.vodaCloseBtn")
 			.Off (Array.ConvertAll (new[] { "netpracticeGameObjectBtn", "tournamentGameObjectsBtn", "playerTeamSelectBtn", "tournament1Btn",
 				"tournament2Btn", "tournament3Btn", "tournament4Btn", "matchsetupBtn", "careerScreenBtn", "playerSettingCanvas",
 				"tournament1MatchUpButton", "tournament2MatchUpButton", "tournament3MatchUpButton", "tournament4MatchUpButton",
@@ -117,7 +132,9 @@ public static class Scenes
 			.On ("MatchManager.RunsPopup", typeof (Animation))
 			.On ("SpriteAnimation.left_board_img", typeof (Collider)).On ("SpriteAnimation.right_board_img", typeof (Collider))
 			.On ("SpriteAnimation.center_board_img", typeof (Collider))
-			.Same ("MatchManager.pointsScreen", "SpriteAnimation.points_hint_screen")
+			.Same ("MatchManager.pointsScreen", "SpriteAnimation.points_hint_screen").Under ("SpriteAnimation.points_hint_screen", "MatchManager.netpractice_UI_Panel")
+			.Under ("MatchManager.scorePauseLine1Text", "MatchManager.matchPauseScreen").Under ("MatchManager.scorePauseLine2Text", "MatchManager.matchPauseScreen")
+			.Under ("MatchManager.scorePauseLine3Text", "MatchManager.matchPauseScreen").Under ("MatchManager.matchPauseForfeitBtn", "MatchManager.matchPauseScreen")
 			.Len ("SpriteAnimation.Hit_sprite", 10)
 			.Len ("StoreScript.power_shot__blue", 5).Len ("StoreScript.power_shot_white", 5).Len ("StoreScript.power_shot_price", 5)
 			.Len ("TestScript.bowlerBall", 1)
@@ -129,6 +146,8 @@ public static class Scenes
 		["ShopScene"] = () => new Scene ()
 			.Add ("ShopScene", typeof (StoreScript), typeof (StoreVisibilityScript), typeof (CoinScript), typeof (PowerShotScript))
 			.Len ("StoreScript.power_shot__blue", 5).Len ("StoreScript.power_shot_white", 5).Len ("StoreScript.power_shot_price", 5)
+			.Under ("StoreVisibilityScript.battingPanel", "StoreVisibilityScript.trainerScreen")
+			.Under ("StoreVisibilityScript.bowlingPanel", "StoreVisibilityScript.trainerScreen")
 			.Off ("StoreScript.AdPopUp"),
 
 		["Tutorial"] = () => new Scene ().Add ("TutorialScript", typeof (TutorialScript)),

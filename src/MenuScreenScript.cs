@@ -155,8 +155,7 @@ public class MenuScreenScript: MonoBehaviour
 
 	void AskAccountsPermission()
 	{
-		// This sets the location flag, not the accounts flag.
-		GameConstants.isShowingLocationPermission = true;
+		GameConstants.isShowingAccountsPermission = true;
 		string[] permissions = new string[] {"android.permission.GET_ACCOUNTS"};
 		Debug.Log("Location Rationale: "+EtceteraAndroid.shouldShowRequestPermissionRationale (permissions [0])+" "+EtceteraAndroid.checkSelfPermission (permissions [0]));
 		if (!EtceteraAndroid.checkSelfPermission (permissions [0]) && !GameConstants.askAccountsPermission && !EtceteraAndroid.shouldShowRequestPermissionRationale (permissions [0])) {
@@ -292,17 +291,17 @@ public class MenuScreenScript: MonoBehaviour
 
 	public void newGameClicked()
 	{
-		// The Premier Knockout keeps its bracket in seven separate keys, knock_0 to knock_6, and
+		// The Premier Knockout keeps its bracket in seven separate keys, knock_1 to knock_7, and
 		// they are zeroed only when that tournament is the one being discarded. The other
 		// tournaments leave no such keys behind.
 		if (PlayerPrefs.GetString ("Tournament in Progress") == "Tournament4") {
-			PlayerPrefs.SetInt ("knock_0", 0);
 			PlayerPrefs.SetInt ("knock_1", 0);
 			PlayerPrefs.SetInt ("knock_2", 0);
 			PlayerPrefs.SetInt ("knock_3", 0);
 			PlayerPrefs.SetInt ("knock_4", 0);
 			PlayerPrefs.SetInt ("knock_5", 0);
 			PlayerPrefs.SetInt ("knock_6", 0);
+			PlayerPrefs.SetInt ("knock_7", 0);
 		}
 		GameConstants.isFeedbackOn = false;
 		PlayerPrefs.SetString("Tournament in Progress", "None");

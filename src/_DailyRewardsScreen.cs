@@ -137,6 +137,7 @@ public class _DailyRewardsScreen : MonoBehaviour
 	{
 		
 		StoreHelper.totalPowerShots += power_number;
+		PowerShotScript.CallUpdate (StoreHelper.totalPowerShots);
 		// Daycycle is still the index of the day being claimed here. It moves to the next day only
 		// after the icons change.
 		coin_img [Daycycle].SetActive (false);
