@@ -119,7 +119,9 @@ public static class GameHost
 		string[] parts = target.Split (' ', 2);
 		string[] name = parts [0].Split ('.');
 		if (name.Length != 2) return "click takes Component.method";
-		foreach (Component c in Live ().Where (c => c.GetType ().Name == name [0] || c.gameObject.name == name [0])) {
+		// A button's onClick may also switch a (hidden) object on or off: GameObject.SetActive.
+		IEnumerable<object> targets = Live ().Where (c => c.GetType ().Name == name [0] || c.gameObject.name == name [0]);
+		foreach (object c in targets.Concat (Engine.Objects.Where (o => o.name == name [0] && name [1] == "SetActive"))) {
 			MethodInfo m = c.GetType ().GetMethods (BindingFlags.Instance | BindingFlags.Public)
 				.FirstOrDefault (x => x.Name == name [1] && x.GetParameters ().Length == (parts.Length > 1 ? 1 : 0));
 			if (m == null) continue;

@@ -47,8 +47,6 @@ public class Knockout_setup : MonoBehaviour {
 		if (match != nextMatch() || isWon(match))
 			return;
 		Knockout_challenges._Current_PremierMatch = match;
-		GameConstants.currentTournament = "Tournament4";
-		PlayerPrefs.SetString("Tournament in Progress", "Tournament4");
 		MenuVisibilityScript._inst.LoadMatchScreen();
 	}
 }

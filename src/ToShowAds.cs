@@ -28,18 +28,18 @@ public class ToShowAds : MonoBehaviour {
              print("superover called ");
 			AdMaker.InterstitialEventOccured (); 
 		}
-        // After a knockout loss, zeroes the seven knock_0 to knock_6 keys and then re-runs
+        // After a knockout loss, zeroes the seven knock_1 to knock_7 keys and then re-runs
         // Knockout_setup._inst.Start().
         if (MatchManager.premier_knockedOUT)
         {
             print("KNOCKED OUT");
-            PlayerPrefs.SetInt ("knock_0", 0);
 			PlayerPrefs.SetInt ("knock_1", 0);
 			PlayerPrefs.SetInt ("knock_2", 0);
 			PlayerPrefs.SetInt ("knock_3", 0);
 			PlayerPrefs.SetInt ("knock_4", 0);
 			PlayerPrefs.SetInt ("knock_5", 0);
 			PlayerPrefs.SetInt ("knock_6", 0);
+			PlayerPrefs.SetInt ("knock_7", 0);
 			Knockout_setup._inst.Start ();
 			// Clearing the flag stops the next enable from resetting progress again.
 			MatchManager.premier_knockedOUT = false;
