@@ -586,6 +586,7 @@ public class MatchManager : MonoBehaviour {
 								over = PlayerPrefsX.GetIntArray("challenge_level_3_over")[1];
 								wickets = PlayerPrefsX.GetIntArray("challenge_level_3_wicket")[1];
 								opponentScore = PlayerPrefsX.GetIntArray("challenge_level_3_oppscore")[1];
+								playerTeamText.text = "IND";
 								opponentTeamText.text = "SL";
 								GameConstants.MyCountryID = 0;
 								GameConstants.OppCountryID = 5;
@@ -928,6 +929,8 @@ public class MatchManager : MonoBehaviour {
 					opponentScoreText.text = opponentScore.ToString();
 					totalWickets = wickets;
 			}
+			// SetScore's checks read tempscore, so it starts from the preset score.
+			tempscore = score;
 			previousCoins = StoreHelper.totalUserCoins;
 
             netPracticeUI.SetActive(false);
@@ -944,6 +947,7 @@ public class MatchManager : MonoBehaviour {
 			}
 
 			setLeftRight (currentBatsman1);
+			setPlayers ();
             GameConstants.gameplaysBeforePrizeSignin++;
 			scoreStatusText[currentBatsman1].text = "NOT OUT";
 			scoreStatusText[currentBatsman2].text = "NOT OUT";
@@ -1031,6 +1035,7 @@ public class MatchManager : MonoBehaviour {
 				FlurryHelper.LogEvent ("Start - VF Mode");
 				matchUI.SetActive (false);
 				netPracticeUI.SetActive (false);
+				netpractice_UI_Panel.SetActive (false);
 				vellevikContestBottomUI.SetActive(true);
 				// The contest's best score is kept in GameConstants and raised in Out.
 				vellevikContestBestScoreText.text = GameConstants.galrotroBestScore.ToString();
@@ -1232,7 +1237,7 @@ public class MatchManager : MonoBehaviour {
 						break;
 					//Match 2
 					case 1:
-						if (wickets < oppWicketConst && score > opponentScore && over <= 10) {
+						if (wickets < oppWicketConst && tempscore > opponentScore && over <= 10) {
 							
 							print ("++++++++++++++");
 							Win ();
@@ -1246,7 +1251,7 @@ public class MatchManager : MonoBehaviour {
 						break;
 					//Match3
 					case 2:
-						if (wickets < oppWicketConst && score > opponentScore && over <= 10) {
+						if (wickets < oppWicketConst && tempscore > opponentScore && over <= 10) {
 							Win ();
 							PlayerPrefs.SetInt ("knock_3", 1);
 							PlayerPrefs.Save ();
@@ -1266,16 +1271,14 @@ public class MatchManager : MonoBehaviour {
 							PlayerPrefs.SetInt ("knock_4", 1);
 							PlayerPrefs.Save ();
 						}
-						// This loss test combines its conditions differently from the same match's
-						// checks in updateScoreText and updateOvers. Each call site decides on its
-						// own terms.
+						// Lost when still under nine an over after the fifth over, or all out.
 						if ((run < 9f && over > 5) || (wickets >= 10)) {
 							StartCoroutine (DelayLose ());
 						}
 						break;
 					//Match 5
 					case 4:
-						if (wickets < oppWicketConst && score > opponentScore && over <= 10) {
+						if (wickets < oppWicketConst && tempscore > opponentScore && over <= 10) {
 							Win ();
 							PlayerPrefs.SetInt ("knock_5", 1);
 							PlayerPrefs.Save ();
@@ -1287,7 +1290,7 @@ public class MatchManager : MonoBehaviour {
 						break;
 				//Match 6
 					case 5:
-						if (wickets < oppWicketConst && score > opponentScore && over <= 10) {
+						if (wickets < oppWicketConst && tempscore > opponentScore && over <= 10) {
 							Win ();
 							PlayerPrefs.SetInt ("knock_6", 1);
 							PlayerPrefs.Save ();
@@ -1302,7 +1305,7 @@ public class MatchManager : MonoBehaviour {
 						// is 8, which passes.
 						if (wickets < oppWicketConst && over <= 10 && total_sixes + total_fours > 7) {
 							Win ();
-							PlayerPrefs.SetInt ("knock_6", 1);
+							PlayerPrefs.SetInt ("knock_7", 1);
 							PlayerPrefs.Save ();
 							total_sixes = 0;
 							total_fours = 0;
@@ -1506,9 +1509,7 @@ public class MatchManager : MonoBehaviour {
 						PlayerPrefs.SetInt ("knock_4", 1);
 						PlayerPrefs.Save ();
 					}
-					// This match 4 loss test differs from the ones in SetScore and updateOvers.
-					// Any of the three can start DelayLose first.
-					if ((run < 9f && wickets <= 10) || over > 5) {
+					if ((run < 9f && over > 5) || (wickets >= 10)) {
 						StartCoroutine (DelayLose ());
 					}
 					break;
@@ -1539,7 +1540,7 @@ public class MatchManager : MonoBehaviour {
 				case 6:
 					if (wickets < oppWicketConst && over <= 10 && total_sixes + total_fours > 7) {
 						Win ();
-						PlayerPrefs.SetInt ("knock_6", 1);
+						PlayerPrefs.SetInt ("knock_7", 1);
 						PlayerPrefs.Save ();
 						total_sixes = 0;
 						total_fours = 0;
@@ -1797,7 +1798,7 @@ public class MatchManager : MonoBehaviour {
 							PlayerPrefs.SetInt ("knock_4", 1);
 							PlayerPrefs.Save ();
 						}
-						if (run < 9f && wickets == 10 || over > 5) {
+						if ((run < 9f && over > 5) || (wickets >= 10)) {
 							StartCoroutine (DelayLose ());
 						}
 						break;
@@ -1828,7 +1829,7 @@ public class MatchManager : MonoBehaviour {
 					case 6:
 						if (wickets < oppWicketConst && over <= 10 && total_sixes + total_fours > 7) {
 							Win ();
-							PlayerPrefs.SetInt ("knock_6", 1);
+							PlayerPrefs.SetInt ("knock_7", 1);
 							PlayerPrefs.Save ();
 							total_sixes = 0;
 							total_fours = 0;
@@ -2081,16 +2082,14 @@ public class MatchManager : MonoBehaviour {
 		vellevikContestPlayerRunsText.text = score.ToString();
 
 
-		// Only normal, non-knockout, non-challenge matches can be won by a wide here. The knockout
-		// branch below runs only when the first condition fails.
+		// A wide can decide a normal match by the chase test, or a knockout match by its rule.
 		if (!GameConstants.isNetPractice  && !GameConstants.isGalrotroContest) {
 			if (!(PlayerPrefs.GetString ("Tournament in Progress") == "Tournament4") && !GameConstants.isChallengeMode) {
 				if (wickets < oppWicketConst && score > opponentScore) {
 					Win ();
 
 				}
-			}
-		} else if (PlayerPrefs.GetString ("Tournament in Progress") == "Tournament4" && !GameConstants.isChallengeMode && !GameConstants.isNetPractice) {
+			} else if (PlayerPrefs.GetString ("Tournament in Progress") == "Tournament4" && !GameConstants.isChallengeMode && !GameConstants.isNetPractice) {
 
 					switch (Knockout_challenges._Current_PremierMatch) {
 					//Match 1
@@ -2136,7 +2135,7 @@ public class MatchManager : MonoBehaviour {
 							PlayerPrefs.SetInt ("knock_4", 1);
 							PlayerPrefs.Save ();
 						}
-						if (run < 9f && wickets == 10 || over > 5) {
+						if ((run < 9f && over > 5) || (wickets >= 10)) {
 							StartCoroutine (DelayLose ());
 						}
 						break;
@@ -2167,7 +2166,7 @@ public class MatchManager : MonoBehaviour {
 					case 6:
 						if (wickets < oppWicketConst && over <= 10 && total_sixes + total_fours > 7) {
 							Win ();
-							PlayerPrefs.SetInt ("knock_6", 1);
+							PlayerPrefs.SetInt ("knock_7", 1);
 							PlayerPrefs.Save ();
 							total_sixes = 0;
 							total_fours = 0;
@@ -2177,6 +2176,7 @@ public class MatchManager : MonoBehaviour {
 						}
 						break;
 				}
+			}
 		}
 		StartCoroutine(UmpireWide());
 	}
@@ -2848,13 +2848,13 @@ public class MatchManager : MonoBehaviour {
 				print ("LOST");
 				// Losing any knockout match clears all seven match flags and sends the knockout
 				// back to round 1, match 0.
-				PlayerPrefs.SetInt ("knock_0", 0);
 				PlayerPrefs.SetInt ("knock_1", 0);
 				PlayerPrefs.SetInt ("knock_2", 0);
 				PlayerPrefs.SetInt ("knock_3", 0);
 				PlayerPrefs.SetInt ("knock_4", 0);
 				PlayerPrefs.SetInt ("knock_5", 0);
 				PlayerPrefs.SetInt ("knock_6", 0);
+				PlayerPrefs.SetInt ("knock_7", 0);
 				PlayerPrefs.Save ();
 				premier_knockedOUT = true;
 				premier_lose_text_show=true;
@@ -3453,6 +3453,8 @@ public class MatchManager : MonoBehaviour {
 		FlurryHelper.LogEvent ("PS - Replay");
 		AdMaker.InterstitialEventOccured ();
 		GreedyCampaignLoader.RemoveAllFloat ();
+		// The replayed match starts unpaused, as ForfeitMatch leaves it.
+		GameConstants.isGamePaused = false;
 		StartCoroutine (Replay_routine());
 	}
 
@@ -3476,8 +3478,9 @@ public class MatchManager : MonoBehaviour {
 	}
 
 	public void ShopScreen(){
-		// Time is restarted before leaving, so the shop scene does not open frozen.
+		// Time is restarted, so the shop does not open frozen. It opens on top of the match, as
+		// StoreVisibilityScript.DestroyShop expects when it closes.
 		Time.timeScale = 1;
-		Application.LoadLevel ("ShopScene");
+		Application.LoadLevelAdditive ("ShopScene");
 	}
 }
