@@ -59,7 +59,7 @@ public class LeaderboardScript : MonoBehaviour
 
     void Update()
     {
-        // Limits the googlelogin check to once every 0.5 seconds, so the sign-in coroutine is not
+        // Limits the googlelogin check to once every 0.5 seconds, so sign-in is not
         // started on every frame while that page stays open.
         if (timeOut >= 0)
             timeOut -= Time.deltaTime;
@@ -68,7 +68,7 @@ public class LeaderboardScript : MonoBehaviour
 
             if (Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork || Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork)
             {
-                StartCoroutine("LogIntoGooglePlus");
+                LogIntoGooglePlus();
             }
             timeOut = 0.5f;
         }
@@ -79,7 +79,7 @@ public class LeaderboardScript : MonoBehaviour
             if (_webview != null && _webview.currentUrl.Contains("email") && PlayerPrefs.GetInt("hasRegistered") != 1)
             {
                 PlayerPrefs.SetInt("hasRegistered", 1);
-                StartCoroutine("registerUser");
+                registerUser();
             }
         }
 
@@ -90,6 +90,12 @@ public class LeaderboardScript : MonoBehaviour
         }
     }
 
+    IEnumerator HideLeaderBoard()
+    {
+        hideContestRules();
+        yield return null;
+    }
+
     /// <summary>
     /// Posts register mode with the stored email, Google id and name; it does nothing while
     /// offline.
@@ -98,7 +104,7 @@ public class LeaderboardScript : MonoBehaviour
     {
         if (Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork || Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork)
         {
-            string url = " https://s02.leaderboard-host.example/submit";
+            string url = "https://s02.leaderboard-host.example/submit";
             WWWForm form = new WWWForm();
             form.AddField("contestMode", "register");
             form.AddField("emailAddress", GameConstants.emailid);
@@ -149,7 +155,7 @@ public class LeaderboardScript : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("isLoggedIn") == 0)
             {
-                StartCoroutine("LogIntoGooglePlus");
+                LogIntoGooglePlus();
             }
         }
 
@@ -165,7 +171,7 @@ public class LeaderboardScript : MonoBehaviour
             if (Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork ||
                 Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork)
             {
-                StartCoroutine("LogIntoGooglePlus");
+                LogIntoGooglePlus();
             }
         }
     }

@@ -664,6 +664,12 @@ public class MenuVisibilityScript : MonoBehaviour
             }
         }
 
+    public void playGalrotroContest()
+    {
+        GameConstants.isGalrotroContest = true;
+        StartCoroutine("StartInGame");
+    }
+
         /// <summary>
         /// Hides every screen and then shows one mode. An unknown mode leaves all screens hidden.
         /// MatchUpScreen does not change the screen state.

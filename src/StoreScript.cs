@@ -43,6 +43,12 @@ public class StoreScript : MonoBehaviour {
 	IEnumerator Start()
 	{
 		storevisiblity = this.GetComponent<StoreVisibilityScript>();
+		// The shop scene (the one with StoreVisibilityScript) is open from the start: its packs are
+		// set as OpenStore sets the in-game store's, and the free-coins button as its timer allows.
+		if (storevisiblity != null) {
+			StartCoroutine (Open_ShopScreen ());
+			CheckTime ();
+		}
 		yield return new WaitForSeconds (0.5f);
 		power_shot_string = PlayerPrefsX.GetStringArray ("Item Prices");
 		for (int i = 0; i < power_shot_price.Length; i++) {
@@ -399,6 +405,18 @@ public class StoreScript : MonoBehaviour {
 
 	}
 
+
+	void PurchaseCancelled()
+	{
+		PopUpText.text = "Purchase not completed. Nothing was added.";
+		AdPopUp.SetActive (true);
+	}
+
+	void NoNetwork()
+	{
+		PopUpText.text = "Not Connected. Please check your internet connection and try again.";
+		AdPopUp.SetActive (true);
+	}
 
 	void ShowingPopUp()
 	{
