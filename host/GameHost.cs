@@ -144,7 +144,7 @@ public static class GameHost
 		if (name.Length != 2) return "field takes Type.member";
 		const BindingFlags all = BindingFlags.Public | BindingFlags.Static | BindingFlags.Instance;
 		object owner = Live ().FirstOrDefault (c => (c.GetType ().Name == name [0] || c.gameObject.name == name [0]) && c.GetType ().GetMember (name [1], all).Length > 0);
-		Type type = owner?.GetType () ?? typeof (IntroScript).Assembly.GetType (name [0]);
+		Type type = owner?.GetType () ?? typeof (IntroScript).Assembly.GetTypes ().Concat (typeof (Social).Assembly.GetTypes ()).FirstOrDefault (t => t.Name == name [0]);
 		MemberInfo m = type?.GetMember (name [1], all).FirstOrDefault ();
 		object value = m is FieldInfo f ? f.GetValue (owner) : m is PropertyInfo p ? p.GetValue (owner) : null;
 		if (m == null) return "nothing has " + target;
