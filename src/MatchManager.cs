@@ -1198,7 +1198,6 @@ public class MatchManager : MonoBehaviour {
 					if (isPlayer1Batting) {
 						if (PlayerPrefs.GetString ("Player Profile Name") == 
 							PlayerPrefsX.GetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "PlayersTemp") [currentBatsman1]) {
-							player1Runs = player1Runs + runs;
 						}
 						if (runs == 6 && 
 						    PlayerPrefs.GetString ("Player Profile Name") == PlayerPrefsX.GetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "PlayersTemp") [currentBatsman1]) {
@@ -1206,7 +1205,6 @@ public class MatchManager : MonoBehaviour {
 					} else {
 						if (PlayerPrefs.GetString ("Player Profile Name") == 
 							PlayerPrefsX.GetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "PlayersTemp") [currentBatsman2]) {
-							player2Runs = player2Runs + runs;
 						}
 						if (runs == 6 && 
 						    PlayerPrefs.GetString ("Player Profile Name") == PlayerPrefsX.GetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "PlayersTemp") [currentBatsman2]) {

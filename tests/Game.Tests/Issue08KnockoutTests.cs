@@ -91,4 +91,13 @@ public class Issue08KnockoutTests
 		Assert.DoesNotContain ("won[", screen);
 		Assert.DoesNotContain ("premier_knockout_lose_screen", screen);
 	}
+
+	[Fact]
+	public void TheProfilePlayersRunsCountOnce ()
+	{
+		Play game = Knockout (1);
+		PlayerPrefs.SetString ("Player Profile Name", PlayerPrefsX.GetStringArray ("India_PlayersTemp") [0]);
+		game.Do (Balls ("4"));
+		Assert.Contains ("scoreRunsText[0]: \"4\"", game.Show ());
+	}
 }
