@@ -4,8 +4,6 @@ using Xunit;
 
 public class Issue04StartupTests
 {
-	static T Find<T> () { return Engine.Objects.SelectMany (o => o.GetComponents<T> ()).First (); }
-
 	[Fact]
 	public void TheFirstRunOfflineSavesTheProfileUnlocksAndData ()
 	{
@@ -40,7 +38,7 @@ public class Issue04StartupTests
 	{
 		Play game = new Play ();
 		game.Do ("click IntroScript.Sound_Play_Stop");
-		IntroScript intro = Find<IntroScript> ();
+		IntroScript intro = Play.Find<IntroScript> ();
 		Assert.Same (intro.sound_off, intro.Sound_btn.image.sprite);
 		Assert.False (GameConstants.soundsEnabled);
 		Assert.Equal (0, GameConstants.soundStatus);

@@ -19,13 +19,6 @@ public class Issue07MatchTests
 		return game;
 	}
 
-	// Legal balls: a number is a shot for those runs, "." a ball with no shot, "W" a wicket.
-	static string Balls (params string[] balls)
-	{
-		return string.Join ("\n", balls.Select (b => (b == "." ? "" : b == "W" ? "click MatchManager.Out\n" : "click MatchManager.SetScore " + b + "\n") +
-			"click MatchManager.updateOvers\nwait 3"));
-	}
-
 	[Fact]
 	public void AMatchIsPlayedBallByBallToAWin ()
 	{
@@ -35,7 +28,7 @@ public class Issue07MatchTests
 		Assert.Contains ("reqdRate: \"" + (target / 60f * 6).ToString () + "\"", screen);
 		Assert.Contains ("scorePlayerNameText[0]: \"Arjun Kandekar\"", screen);
 		Assert.Contains ("scoreStatusText[1]: \"NOT OUT\"", screen);
-		game.Do (Balls ("4"));
+		game.Do (Play.Balls ("4"));
 		screen = game.Show ();
 		Assert.Contains ("scoreText: \"4\"", screen);
 		Assert.Contains ("currentOver: \"0.1\"", screen);
@@ -43,7 +36,7 @@ public class Issue07MatchTests
 		Assert.Contains ("scoreFoursText[0]: \"1\"", screen);
 		int sixes = 0;
 		for (; Engine.SceneName == "InGameScene" && sixes < 20; sixes++)
-			game.Do (Balls ("6"));
+			game.Do (Play.Balls ("6"));
 		Assert.Equal ((target - 4 + 5) / 6, sixes);
 		Assert.Equal (coins + 30 * sixes + 250, StoreHelper.totalUserCoins);
 		Assert.Equal (0, GameConstants.loseCount);
@@ -58,16 +51,16 @@ public class Issue07MatchTests
 	public void SinglesAndThreesChangeStrikeAndAWicketBringsTheNextBatsmanIn ()
 	{
 		Play game = Match ();
-		game.Do (Balls ("1"));
+		game.Do (Play.Balls ("1"));
 		Text strike = MatchManager._inst.scorePauseLine2Text;
 		Assert.Equal ("( Kandekar 1, Varolkar 0* )", strike.text);
 		Assert.Equal (4, MatchManager.currentBatsmanSkill);
-		game.Do (Balls ("2", "3"));
+		game.Do (Play.Balls ("2", "3"));
 		Assert.Equal ("( Kandekar 1*, Varolkar 5 )", strike.text);
 		int coins = StoreHelper.totalUserCoins;
-		game.Do (Balls ("6"));
+		game.Do (Play.Balls ("6"));
 		Assert.Equal (coins + 30, StoreHelper.totalUserCoins);
-		game.Do (Balls ("W"));
+		game.Do (Play.Balls ("W"));
 		Assert.Equal (coins, StoreHelper.totalUserCoins);
 		string screen = game.Show ();
 		Assert.Contains ("scoreStatusText[0]: \"OUT\"", screen);
@@ -86,7 +79,7 @@ public class Issue07MatchTests
 		Assert.True (MatchManager.isFreeHit);
 		Assert.Contains ("currentOver: \"0\"", game.Show ());
 		Assert.Equal (1, MatchManager._inst.score);
-		game.Do (Balls ("."));
+		game.Do (Play.Balls ("."));
 		Assert.False (MatchManager.isFreeHit);
 		Assert.Contains ("currentOver: \"0.1\"", game.Show ());
 		game.Do ("click MatchManager.wideRunUpdate\nwait 0.2");
@@ -103,11 +96,11 @@ public class Issue07MatchTests
 		Assert.Contains ("LoseMatchUIScreen", game.Show ());
 		Assert.Equal (1, GameConstants.loseCount);
 		Assert.Equal (coins + 250, StoreHelper.totalUserCoins);
-		game.Do ("click EndScreenScript.continueGame\nclick MenuVisibilityScript.LoadMatchScreen\nwait 1\n" + Balls ("1"));
+		game.Do ("click EndScreenScript.continueGame\nclick MenuVisibilityScript.LoadMatchScreen\nwait 1\n" + Play.Balls ("1"));
 		Assert.Equal (5, MatchManager.currentBatsmanSkill);
-		game.Do (Balls ("W", "W", "W", "W", "W", "W", "W", "W", "W"));
+		game.Do (Play.Balls ("W", "W", "W", "W", "W", "W", "W", "W", "W"));
 		Assert.Equal ("InGameScene", Engine.SceneName);
-		game.Do (Balls ("W") + "\nwait 2");
+		game.Do (Play.Balls ("W") + "\nwait 2");
 		Assert.Contains ("LoseMatchUIScreen", game.Show ());
 		Assert.Equal (2, GameConstants.loseCount);
 	}

@@ -16,18 +16,12 @@ public class Issue08KnockoutTests
 		return game;
 	}
 
-	// Legal balls: a number is a shot for those runs, "." a ball with no shot.
-	static string Balls (params string[] balls)
-	{
-		return string.Join ("\n", balls.Select (b => (b == "." ? "" : "click MatchManager.SetScore " + b + "\n") + "click MatchManager.updateOvers\nwait 3"));
-	}
-
 	[Fact]
 	public void Match1IsWonByThreeSixesAndOpensMatch2AlsoAfterARestart ()
 	{
 		Play game = Knockout (0);
 		Assert.Contains ("scoreText: \"62\"", game.Show ());
-		game.Do (Balls ("6", "6", "6") + "\nwait 3");
+		game.Do (Play.Balls ("6", "6", "6") + "\nwait 3");
 		Assert.Equal (1, PlayerPrefs.GetInt ("knock_1"));
 		Assert.Contains ("winScreenObject", game.Show ());
 		game.Do ("click EndScreenScript.continueGame");
@@ -49,7 +43,7 @@ public class Issue08KnockoutTests
 	public void Match2IsWonAtTheShotOrWideThatPassesTheTarget (string ball)
 	{
 		Play game = Knockout (1);
-		game.Do (Balls ("6", "6", "6", "6", "6", "6", "6") + "\n" + ball);
+		game.Do (Play.Balls ("6", "6", "6", "6", "6", "6", "6") + "\n" + ball);
 		Assert.Equal (1, PlayerPrefs.GetInt ("knock_2"));
 	}
 
@@ -59,9 +53,9 @@ public class Issue08KnockoutTests
 		Play game = Knockout (3);
 		Assert.Contains ("currentOver: \"4\"", game.Show ());
 		// 35 in 4 overs is under nine an over, but only after the fifth over does that lose.
-		game.Do (Balls ("1") + "\nwait 2");
+		game.Do (Play.Balls ("1") + "\nwait 2");
 		Assert.StartsWith ("scene: InGameScene", game.Show ());
-		game.Do (Balls ("6", "6", ".", ".", ".", "1"));
+		game.Do (Play.Balls ("6", "6", ".", ".", ".", "1"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("knock_4"));
 	}
 
@@ -69,9 +63,9 @@ public class Issue08KnockoutTests
 	public void Match7IsWonByMoreThanSevenBoundariesAndMarkedUnderItsOwnKey ()
 	{
 		Play game = Knockout (6);
-		game.Do (Balls ("4", "4", "4", "4", "4", "4", "4"));
+		game.Do (Play.Balls ("4", "4", "4", "4", "4", "4", "4"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("knock_7"));
-		game.Do (Balls ("4") + "\nwait 3\nclick EndScreenScript.continueGame");
+		game.Do (Play.Balls ("4") + "\nwait 3\nclick EndScreenScript.continueGame");
 		Assert.Equal (1, PlayerPrefs.GetInt ("knock_7"));
 		string screen = game.Show ();
 		Assert.Contains ("won[6]", screen);
@@ -97,7 +91,7 @@ public class Issue08KnockoutTests
 	{
 		Play game = Knockout (1);
 		PlayerPrefs.SetString ("Player Profile Name", PlayerPrefsX.GetStringArray ("India_PlayersTemp") [0]);
-		game.Do (Balls ("4"));
+		game.Do (Play.Balls ("4"));
 		Assert.Contains ("scoreRunsText[0]: \"4\"", game.Show ());
 	}
 }

@@ -16,8 +16,6 @@ public class Issue11ContestTests : IDisposable
 		GameServer.ContestUnlockStatus = 1;
 	}
 
-	static T Find<T> () { return Engine.Objects.SelectMany (o => o.GetComponents<T> ()).First (); }
-
 	static UniWebView Shown () { return Engine.Objects.SelectMany (o => o.GetComponents<UniWebView> ()).LastOrDefault (v => v.shown); }
 
 	static List<Dictionary<string, string>> Posts (string mode, int from)
@@ -34,7 +32,7 @@ public class Issue11ContestTests : IDisposable
 		Play game = new Play (online: true);
 		int from = GameServer.Received.Count;
 		game.Do (Contest);
-		MenuVisibilityScript menu = Find<MenuVisibilityScript> ();
+		MenuVisibilityScript menu = Play.Find<MenuVisibilityScript> ();
 		Assert.True (menu.galrotroSignInPopup.activeSelf);
 		Assert.False (menu.galrotroScreenBtns.activeSelf);
 		game.Do ("click GooglePlusScript.signInToLeaderBoard\nwait 1");
@@ -42,12 +40,12 @@ public class Issue11ContestTests : IDisposable
 		Dictionary<string, string> register = Assert.Single (Posts ("register", from));
 		Assert.Equal (("p11", "Tester", "t@example.com"), (register ["googleId"], register ["googleName"], register ["emailAddress"]));
 		game.Do ("click MenuVisibilityScript.playGalrotroContest\nwait 1\nclick MatchManager.PauseGame\nclick MatchManager.ResumeGame\nclick MatchManager.SetScore 4\nwait 2\nclick MatchManager.SetScore 6\nwait 2\nclick MatchManager.Out\nwait 4");
-		EndScreenScript end = Find<EndScreenScript> ();
+		EndScreenScript end = Play.Find<EndScreenScript> ();
 		Assert.Equal (("10 RUNS!", "10 RUNS!"), (end.galrotroEndScoreText.text, end.galrotroBestEndScoreText.text));
 		Assert.Equal ("10", Assert.Single (Posts ("submit", from)) ["score"]);
 		// A lower innings keeps the best, and a nought is not sent.
 		game.Do ("click MenuVisibilityScript.loadMenuScreen\nclick MenuVisibilityScript.playGalrotroContest\nwait 1\nclick MatchManager.Out\nwait 4");
-		end = Find<EndScreenScript> ();
+		end = Play.Find<EndScreenScript> ();
 		Assert.Equal (("0 RUNS!", "10 RUNS!"), (end.galrotroEndScoreText.text, end.galrotroBestEndScoreText.text));
 		Assert.Single (Posts ("submit", from));
 		game.NoErrors ();
@@ -60,13 +58,13 @@ public class Issue11ContestTests : IDisposable
 		game.Do (Contest + "\nclick GooglePlusScript.signInToLeaderBoard");
 		game.Restart ();
 		game.Do (Contest);
-		MenuVisibilityScript menu = Find<MenuVisibilityScript> ();
+		MenuVisibilityScript menu = Play.Find<MenuVisibilityScript> ();
 		Assert.True (menu.galrotroScreenBtns.activeSelf);
 		Assert.False (menu.galrotroSignInPopup.activeSelf || menu.galrotroUnlockPopup.activeSelf);
 		GameServer.ContestUnlockStatus = 0;
 		game.Restart ();
 		game.Do (Contest);
-		menu = Find<MenuVisibilityScript> ();
+		menu = Play.Find<MenuVisibilityScript> ();
 		Assert.True (menu.galrotroUnlockPopup.activeSelf);
 		Assert.False (menu.galrotroScreenBtns.activeSelf);
 		Assert.Equal (GameServer.ContestUnlockString, menu.vodapopupText.text);
@@ -79,7 +77,7 @@ public class Issue11ContestTests : IDisposable
 		game.Do (Contest + "\nclick GooglePlusScript.signInToLeaderBoard");
 		List<string> log = new List<string> ();
 		Debug.Logged += log.Add;
-		LeaderboardScript board = Find<LeaderboardScript> ();
+		LeaderboardScript board = Play.Find<LeaderboardScript> ();
 		Func<string> banner = () => log.Last (l => l.StartsWith ("[mopub] banner"));
 
 		game.Do ("click LeaderboardScript.ShowLeaderBoard");

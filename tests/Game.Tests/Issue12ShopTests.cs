@@ -6,8 +6,6 @@ using Xunit;
 
 public class Issue12ShopTests
 {
-	static T Find<T> () { return Engine.Objects.SelectMany (o => o.GetComponents<T> ()).First (); }
-
 	static Play Shop (string screen)
 	{
 		Play game = new Play (online: true);
@@ -19,8 +17,8 @@ public class Issue12ShopTests
 	public void TheShopAnswersAPackUnpaidAndSellsATrainerForCoins ()
 	{
 		Play game = Shop ("PowerShotsScreen");
-		StoreVisibilityScript shop = Find<StoreVisibilityScript> ();
-		StoreScript store = Find<StoreScript> ();
+		StoreVisibilityScript shop = Play.Find<StoreVisibilityScript> ();
+		StoreScript store = Play.Find<StoreScript> ();
 		Assert.True (shop.powershotScreen.activeSelf && shop.tab2Object.activeSelf);
 		Assert.False (shop.coinScreen.activeSelf);
 		int shots = StoreHelper.totalPowerShots;
@@ -55,7 +53,7 @@ public class Issue12ShopTests
 		Prime31.GoogleIAB.payNextPurchase = true;
 		game.Do ("click StoreScript.buyCoins 10000\nwait 1\nclick StoreScript.buyCoins 10000\nwait 1");
 		Assert.Equal ((10000, shots + pack), (StoreHelper.totalUserCoins, StoreHelper.totalPowerShots));
-		Assert.Equal ("10000", Find<CoinScript> ().coinsText.text);
+		Assert.Equal ("10000", Play.Find<CoinScript> ().coinsText.text);
 		game.NoErrors ();
 	}
 
@@ -63,15 +61,15 @@ public class Issue12ShopTests
 	public void FreeCoinsAddAHundredAndWaitForTheirTimerAndNoVideoIsTold ()
 	{
 		Play game = Shop ("CoinsScreen");
-		Assert.True (Find<StoreScript> ().Btn_Free.activeSelf);
+		Assert.True (Play.Find<StoreScript> ().Btn_Free.activeSelf);
 		game.Do ("click StoreScript.FreeCoins\nclick StoreVisibilityScript.DestroyShop\nclick MenuScreenScript.loadShop CoinsScreen\nwait 1");
 		Assert.Equal (100, StoreHelper.totalUserCoins);
-		StoreScript store = Find<StoreScript> ();
+		StoreScript store = Play.Find<StoreScript> ();
 		Assert.False (store.Btn_Free.activeSelf);
 		Assert.True (store.TimeKeeper.activeSelf);
 		PlayerPrefs.SetInt ("CurrentDay", DateTime.Now.Day - 1);
 		game.Do ("click StoreVisibilityScript.DestroyShop\nclick MenuScreenScript.loadShop CoinsScreen\nwait 1\nclick StoreScript.ShowAds_store");
-		store = Find<StoreScript> ();
+		store = Play.Find<StoreScript> ();
 		Assert.True (store.Btn_Free.activeSelf);
 		Assert.Equal ("No videos available currently. Please try again later.", store.PopUpText.text);
 		game.NoErrors ();

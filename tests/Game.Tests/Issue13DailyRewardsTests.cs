@@ -13,8 +13,6 @@ public class Issue13DailyRewardsTests
 		game.Do ("click IntroScript.StartGame\nwait 1");
 	}
 
-	static _DailyRewardsScreen Screen () { return Engine.Objects.SelectMany (o => o.GetComponents<_DailyRewardsScreen> ()).First (); }
-
 	[Fact]
 	public void DayOneIsClaimedOnceADayAndTheNextDayOffersDayTwo ()
 	{
@@ -33,7 +31,7 @@ public class Issue13DailyRewardsTests
 		Assert.Contains ("    ClaimButton[1]", screen);
 		Assert.DoesNotContain ("ClaimButton[0]", screen);
 		Assert.Contains ("Locked_text[0]: \"COLLECTED\"", screen);
-		Assert.True (Screen ().Green_check [0].activeSelf);
+		Assert.True (Play.Find<_DailyRewardsScreen> ().Green_check [0].activeSelf);
 		game.Do ("key Escape");
 		Assert.DoesNotContain ("Daily_reward_screen", game.Show ());
 		game.NoErrors ();

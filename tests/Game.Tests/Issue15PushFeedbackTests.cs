@@ -7,8 +7,6 @@ using Xunit;
 
 public class Issue15PushFeedbackTests
 {
-	static FeedbackScript Form () { return Engine.Objects.SelectMany (o => o.GetComponents<FeedbackScript> ()).First (); }
-
 	static List<GameServer.Request> Posts (string path)
 	{
 		lock (GameServer.Received)
@@ -20,7 +18,7 @@ public class Issue15PushFeedbackTests
 	{
 		Play game = new Play (online: true);
 		game.Do ("click IntroScript.StartGame\nwait 1");
-		FeedbackScript form = Form ();
+		FeedbackScript form = Play.Find<FeedbackScript> ();
 		Assert.False (form.submitButton.enabled);
 		game.Do ("type feedbackText More overs please\ntype emailText fan@mail.example");
 		Assert.True (form.submitButton.enabled);
@@ -44,7 +42,7 @@ public class Issue15PushFeedbackTests
 		game.Do ("click IntroScript.StartGame\nwait 1\ntype feedbackText Hi\nclick FeedbackScript.feedback\nclick EndScreenScript.RateUs");
 		Assert.Equal (2, log.Count (l => l.Contains ("Network not available!")));
 		Assert.Equal (before, Posts ("/feedback/submit").Count);
-		Assert.True (Form ().feedbackParent.activeSelf);
+		Assert.True (Play.Find<FeedbackScript> ().feedbackParent.activeSelf);
 		game.NoErrors ();
 	}
 

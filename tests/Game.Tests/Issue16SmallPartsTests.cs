@@ -6,8 +6,6 @@ using Xunit;
 
 public class Issue16SmallPartsTests
 {
-	static T Find<T> () { return Engine.Objects.SelectMany (o => o.GetComponents<T> ()).First (); }
-
 	static bool[] Lit (GameObject pagination)
 	{
 		return Enumerable.Range (0, pagination.transform.childCount).Select (i => pagination.transform.GetChild (i).GetComponent<Toggle> ().isOn).ToArray ();
@@ -25,7 +23,7 @@ public class Issue16SmallPartsTests
 	{
 		Play game = Menu ();
 		game.Do ("click MenuVisibilityScript.showPromoScreen\nwait 1\nclick Snapper.NextScreen\nwait 2\nclick Snapper.NextScreen\nwait 2");
-		Snapper snapper = Find<Snapper> ();
+		Snapper snapper = Play.Find<Snapper> ();
 		Assert.Equal (2, snapper.CurrentScreen ());
 		Assert.Equal (new[] { false, false, true }, Lit (snapper.Pagination));
 		game.Do ("click Snapper.PreviousScreen\nwait 2");
@@ -44,7 +42,7 @@ public class Issue16SmallPartsTests
 	{
 		Play game = Menu ();
 		game.Do ("click MenuVisibilityScript.modeSelectionVisibility Tournament\nclick MenuScreenScript.checkIfNewOrContinueGame 1\nclick TeamSelection.AustraliaSelected");
-		TeamSelection teams = Find<TeamSelection> ();
+		TeamSelection teams = Play.Find<TeamSelection> ();
 		Assert.Equal (new[] { 1 }, Enumerable.Range (0, 14).Where (i => teams.Selected_team_green_panel [i].activeSelf));
 		Assert.Equal (new Vector3 (75f, -2.5f, 0f), teams.Selected_team_green_circle.transform.localPosition);
 	}
@@ -54,7 +52,7 @@ public class Issue16SmallPartsTests
 	{
 		Play game = Menu ();
 		game.Do ("click MenuVisibilityScript.modeSelectionVisibility Tournament\nclick MenuScreenScript.checkIfNewOrContinueGame 1\nclick Tournament1Script.teamSelected 0\nclick MenuVisibilityScript.RandomOpponent\nclick MenuVisibilityScript.LoadMatchScreen\nwait 1\nclick TutorialScript.CloseTutorial\nwait 1");
-		TestScript tester = Find<TestScript> ();
+		TestScript tester = Play.Find<TestScript> ();
 		game.Do ("click TestScript.hitShotLeft\nwait 0.1");
 		Assert.InRange (GameConstants.shotNumber, 9, 15);
 		Assert.Equal (GameConstants.shotNumber, tester.shotAnim.GetInteger ("ShotNumber"));
@@ -73,8 +71,8 @@ public class Issue16SmallPartsTests
 	{
 		Play game = Menu ();
 		game.Do ("key Alpha3");
-		Assert.Equal (new[] { 0, 1, 2, 4, 5, 6, 7 }, Find<temp> ().number);
+		Assert.Equal (new[] { 0, 1, 2, 4, 5, 6, 7 }, Play.Find<temp> ().number);
 		game.Do ("key Alpha0");
-		Assert.Equal (new[] { 9, 10, 11, 12, 13, 14, 15 }, Find<temp> ().number);
+		Assert.Equal (new[] { 9, 10, 11, 12, 13, 14, 15 }, Play.Find<temp> ().number);
 	}
 }

@@ -44,4 +44,15 @@ public class Play
 	}
 
 	public void NoErrors () { Assert.Empty (Debug.Errors); }
+
+	// The first live component of a type in the loaded scenes.
+	public static T Find<T> () { return Engine.Objects.SelectMany (o => o.GetComponents<T> ()).First (); }
+
+	// Legal balls as MatchManager's ball events: a number is a shot for those runs, "." a ball with no
+	// shot, "W" a wicket; each waits out the delayed score.
+	public static string Balls (params string[] balls)
+	{
+		return string.Join ("\n", balls.Select (b => (b == "." ? "" : b == "W" ? "click MatchManager.Out\n" : "click MatchManager.SetScore " + b + "\n") +
+			"click MatchManager.updateOvers\nwait 3"));
+	}
 }
