@@ -18,7 +18,6 @@ namespace UnityEngine
 		public static readonly List<string> OpenedUrls = new List<string> ();
 		public static string dataPath { get { return AppContext.BaseDirectory; } }
 		public static string persistentDataPath { get { return Path.GetDirectoryName (Path.GetFullPath (Settings.PrefsFile)); } }
-		public static string loadedLevelName { get { return Engine.SceneName; } }
 		public static NetworkReachability internetReachability {
 			get { return Settings.Online ? NetworkReachability.ReachableViaLocalAreaNetwork : NetworkReachability.NotReachable; }
 		}
@@ -47,7 +46,6 @@ namespace UnityEngine
 	{
 		public static int width { get { return Settings.ScreenWidth; } }
 		public static int height { get { return Settings.ScreenHeight; } }
-		public static float dpi { get { return Settings.Dpi; } }
 		public static int sleepTimeout = SleepTimeout.SystemSetting;
 	}
 
@@ -149,7 +147,6 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		public string text { get; internal set; }
-		public byte[] bytes { get { return System.Text.Encoding.UTF8.GetBytes (text); } }
 	}
 
 	public static class Resources

@@ -11,7 +11,6 @@ namespace UnityEngine
 {
 	public class YieldInstruction { }
 	public class WaitForSeconds : YieldInstruction { internal float seconds; public WaitForSeconds (float seconds) { this.seconds = seconds; } }
-	public class WaitForSecondsRealtime : YieldInstruction { internal float seconds; public WaitForSecondsRealtime (float seconds) { this.seconds = seconds; } }
 	public class WaitForEndOfFrame : YieldInstruction { }
 
 	public sealed class Coroutine : YieldInstruction
@@ -27,7 +26,6 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
 	}
 
 	public static class Engine
@@ -129,7 +127,7 @@ namespace UnityEngine
 				} else if (ActiveBelow (d, o)) {
 					foreach (MonoBehaviour b in d.components.OfType<MonoBehaviour> ().ToList ()) {
 						if (b.awoken && b.enabled) Message (b, "OnDisable");
-						StopCoroutines (b, null);
+						StopCoroutines (b);
 					}
 				}
 			}
@@ -177,7 +175,7 @@ namespace UnityEngine
 			if (c is MonoBehaviour b) {
 				if (b.awoken && b.enabled && b.gameObject.activeInHierarchy) Message (b, "OnDisable");
 				if (b.awoken) Message (b, "OnDestroy");
-				StopCoroutines (b, null);
+				StopCoroutines (b);
 			}
 			c.destroyed = true;
 		}
@@ -241,10 +239,9 @@ namespace UnityEngine
 			return c;
 		}
 
-		internal static void StopCoroutines (MonoBehaviour owner, string method)
+		internal static void StopCoroutines (MonoBehaviour owner)
 		{
-			foreach (Coroutine c in routines.Where (c => c.owner == (object)owner))
-				if (method == null || c.routine.GetType ().Name.Contains ("<" + method + ">")) c.stopped = true;
+			foreach (Coroutine c in routines.Where (c => c.owner == (object)owner)) c.stopped = true;
 		}
 
 		static void Step (Coroutine c)
@@ -261,7 +258,6 @@ namespace UnityEngine
 			c.waitFrame = Time.frameCount;
 			if (current is IEnumerator nested) current = StartCoroutine (c.owner, nested);
 			if (current is WaitForSeconds w) c.resumeAt = Time.time + w.seconds;
-			if (current is WaitForSecondsRealtime r) c.resumeAt = Time.realtimeSinceStartup + r.seconds;
 			c.waitingOn = current;
 		}
 
@@ -271,7 +267,6 @@ namespace UnityEngine
 			if (w is WaitForEndOfFrame) return endOfFrame && c.waitFrame <= Time.frameCount;
 			if (endOfFrame || c.waitFrame >= Time.frameCount) return false;
 			if (w is WaitForSeconds) return Time.time >= c.resumeAt;
-			if (w is WaitForSecondsRealtime) return Time.realtimeSinceStartup >= c.resumeAt;
 			if (w is WWW www) { www.WaitDone (); return true; }
 			if (w is AsyncOperation op) return op.isDone;
 			if (w is Coroutine child) return child.done || child.stopped;
@@ -290,7 +285,6 @@ namespace UnityEngine
 		}
 
 		internal static void Invoke (MonoBehaviour owner, string method, float delay) { invokes.Add ((owner, method, Time.time + delay)); }
-		internal static void CancelInvoke (MonoBehaviour owner) { invokes.RemoveAll (i => i.owner == (object)owner); }
 
 		// ---- reflection helpers ----
 		internal static MethodInfo FindMethod (Type t, string name)

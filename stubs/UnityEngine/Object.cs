@@ -24,7 +24,6 @@ namespace UnityEngine
 		public override string ToString () { return name + " (" + GetType ().Name + ")"; }
 
 		public static void Destroy (Object o) { Engine.Destroy (o); }
-		public static void Destroy (Object o, float t) { Engine.Destroy (o); }
 		public static void DontDestroyOnLoad (Object o)
 		{
 			GameObject go = o as GameObject ?? (o as Component)?.gameObject;
@@ -71,16 +70,6 @@ namespace UnityEngine
 		public T GetComponent<T> () { return (T)(object)GetComponent (typeof (T)); }
 		public Component GetComponent (Type type) { return components.FirstOrDefault (c => !c.destroyed && type.IsInstanceOfType (c)); }
 		public T[] GetComponents<T> () { return components.Where (c => !c.destroyed).OfType<T> ().ToArray (); }
-		public T GetComponentInChildren<T> ()
-		{
-			T own = GetComponent<T> ();
-			if (own != null) return own;
-			foreach (Transform child in transform) {
-				T found = child.gameObject.GetComponentInChildren<T> ();
-				if (found != null) return found;
-			}
-			return default (T);
-		}
 
 		public void SetActive (bool value)
 		{
@@ -117,7 +106,6 @@ namespace UnityEngine
 		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
 		public T GetComponent<T> () { return gameObject.GetComponent<T> (); }
 		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
-		public T GetComponentInChildren<T> () { return gameObject.GetComponentInChildren<T> (); }
 		public void SendMessage (string methodName, object value = null) { gameObject.SendMessage (methodName, value); }
 	}
 
@@ -125,16 +113,12 @@ namespace UnityEngine
 	{
 		Transform _parent;
 		internal readonly List<Transform> children = new List<Transform> ();
-		public Vector3 localPosition, localScale = Vector3.one, localEulerAngles;
-		public Quaternion localRotation = Quaternion.identity;
+		public Vector3 localPosition, localScale = Vector3.one;
 
-		public Vector3 position { get { return _parent == null ? localPosition : _parent.position + localPosition; } set { localPosition = _parent == null ? value : value - _parent.position; } }
-		public Quaternion rotation { get { return localRotation; } set { localRotation = value; } }
 		public Transform parent { get { return _parent; } set { SetParent (value); } }
 		public Transform root { get { return _parent == null ? this : _parent.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild (int index) { return children [index]; }
-		public Transform Find (string n) { return children.FirstOrDefault (c => c.name == n); }
 		public IEnumerator GetEnumerator () { return children.ToList ().GetEnumerator (); }
 
 		public void SetParent (Transform p, bool worldPositionStays = false)
@@ -178,11 +162,8 @@ namespace UnityEngine
 			}
 			return StartCoroutine ((IEnumerator)m.Invoke (this, m.GetParameters ().Length == 0 ? null : new[] { value }));
 		}
-		public void StopCoroutine (Coroutine routine) { if (routine != null) routine.stopped = true; }
-		public void StopCoroutine (string methodName) { Engine.StopCoroutines (this, methodName); }
-		public void StopAllCoroutines () { Engine.StopCoroutines (this, null); }
+		public void StopAllCoroutines () { Engine.StopCoroutines (this); }
 		public void Invoke (string methodName, float time) { Engine.Invoke (this, methodName, time); }
-		public void CancelInvoke () { Engine.CancelInvoke (this); }
 		public static void print (object message) { Debug.Log (message); }
 	}
 }

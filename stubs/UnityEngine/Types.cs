@@ -9,16 +9,11 @@ namespace UnityEngine
 		public static float timeScale = 1f;
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
-		public static float unscaledTime { get; private set; }
-		public static float unscaledDeltaTime { get; private set; }
-		public static float realtimeSinceStartup { get { return unscaledTime; } }
 		public static int frameCount { get; private set; }
 
 		internal static void Advance (float dt)
 		{
 			frameCount++;
-			unscaledDeltaTime = dt;
-			unscaledTime += dt;
 			deltaTime = dt * timeScale;
 			time += deltaTime;
 		}
@@ -26,7 +21,7 @@ namespace UnityEngine
 		internal static void Reset ()
 		{
 			timeScale = 1f;
-			time = deltaTime = unscaledTime = unscaledDeltaTime = 0f;
+			time = deltaTime = 0f;
 			frameCount = 0;
 		}
 	}
@@ -34,10 +29,8 @@ namespace UnityEngine
 	public static class Random
 	{
 		static System.Random rng = new System.Random ();
-		public static void InitState (int seed) { rng = new System.Random (seed); }
 		public static int Range (int min, int max) { return max <= min ? min : rng.Next (min, max); }
 		public static float Range (float min, float max) { return min + (float)rng.NextDouble () * (max - min); }
-		public static float value { get { return (float)rng.NextDouble (); } }
 	}
 
 	public static class Mathf
@@ -47,7 +40,6 @@ namespace UnityEngine
 		public static float Sqrt (float f) { return (float)Math.Sqrt (f); }
 		public static float Pow (float f, float p) { return (float)Math.Pow (f, p); }
 		public static float Clamp (float v, float min, float max) { return v < min ? min : v > max ? max : v; }
-		public static float Lerp (float a, float b, float t) { return a + (b - a) * Clamp (t, 0f, 1f); }
 	}
 
 	public struct Vector2
@@ -108,9 +100,4 @@ namespace UnityEngine
 		public override string ToString () { return "RGBA(" + r.ToString ("F3") + ", " + g.ToString ("F3") + ", " + b.ToString ("F3") + ", " + a.ToString ("F3") + ")"; }
 	}
 
-	public struct Quaternion
-	{
-		public float x, y, z, w;
-		public static Quaternion identity { get { return new Quaternion { w = 1f }; } }
-	}
 }

@@ -52,14 +52,13 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> listeners = new List<UnityAction> ();
 		public void AddListener (UnityAction call) { listeners.Add (call); }
-		public void RemoveListener (UnityAction call) { listeners.Remove (call); }
 		public void Invoke () { foreach (UnityAction a in listeners.ToArray ()) a (); }
 	}
 }
 
 namespace UnityEngine.EventSystems
 {
-	public class PointerEventData { public Vector2 position, pressPosition, delta; }
+	public class PointerEventData { public Vector2 delta; }
 	public interface IBeginDragHandler { void OnBeginDrag (PointerEventData eventData); }
 	public interface IDragHandler { void OnDrag (PointerEventData eventData); }
 	public interface IEndDragHandler { void OnEndDrag (PointerEventData eventData); }
