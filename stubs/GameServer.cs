@@ -65,7 +65,7 @@ namespace StandIns
 			string path = c.Request.Url.AbsolutePath, query = c.Request.Url.Query.TrimStart ('?');
 			if (c.Request.HttpMethod == "POST") {
 				string body = new StreamReader (c.Request.InputStream, Encoding.UTF8).ReadToEnd ();
-				Request r = new Request { Method = "POST", Path = path, Query = query, Body = body, Form = ParseForm (c.Request.ContentType, body) };
+				Request r = new Request { Method = "POST", Path = path, Query = query, Body = body, Form = ParseForm (body) };
 				lock (Received)
 					Received.Add (r);
 				string line = "[server] POST " + path + (query.Length > 0 ? " " + query : "") + string.Concat (r.Form.Select (f => " " + f.Key + "=" + f.Value));
@@ -132,23 +132,14 @@ namespace StandIns
 				{ "extras", extras }, { "more_games", more } } } });
 		}
 
-		// urlencoded "a=1&b=2" (a leading '?' is skipped) or multipart/form-data parts.
-		static Dictionary<string, string> ParseForm (string type, string body)
+		// The engine's WWWForm posts urlencoded "a=1&b=2"; the push registration posts its query string
+		// (a leading '?' is skipped).
+		static Dictionary<string, string> ParseForm (string body)
 		{
 			Dictionary<string, string> form = new Dictionary<string, string> ();
-			int b = type == null ? -1 : type.IndexOf ("boundary=");
-			if (b >= 0) {
-				string boundary = "--" + type.Substring (b + 9).Split (';') [0].Trim ('"');
-				foreach (string part in body.Split (boundary)) {
-					int n = part.IndexOf ("name=\""), v = part.IndexOf ("\r\n\r\n");
-					if (n >= 0 && v > n)
-						form [part.Substring (n + 6, part.IndexOf ('"', n + 6) - n - 6)] = part.Substring (v + 4).TrimEnd ('\r', '\n');
-				}
-			} else {
-				foreach (string pair in body.TrimStart ('?').Split ('&', StringSplitOptions.RemoveEmptyEntries)) {
-					int e = pair.IndexOf ('=');
-					form [WebUtility.UrlDecode (e < 0 ? pair : pair.Substring (0, e))] = e < 0 ? "" : WebUtility.UrlDecode (pair.Substring (e + 1));
-				}
+			foreach (string pair in body.TrimStart ('?').Split ('&', StringSplitOptions.RemoveEmptyEntries)) {
+				int e = pair.IndexOf ('=');
+				form [WebUtility.UrlDecode (e < 0 ? pair : pair.Substring (0, e))] = e < 0 ? "" : WebUtility.UrlDecode (pair.Substring (e + 1));
 			}
 			return form;
 		}
