@@ -71,6 +71,12 @@ namespace StandIns
 				string line = "[server] POST " + path + (query.Length > 0 ? " " + query : "") + string.Concat (r.Form.Select (f => " " + f.Key + "=" + f.Value));
 				Console.WriteLine (line.Replace ('\r', ' ').Replace ('\n', ' '));
 				Send (c, "application/json", "{\"status\":\"ok\"}");
+			} else if (path == "/games/init" && Settings.InitReply != null) {
+				// The init reply as the server gives it that day: the file's text, or 503 without the file.
+				if (File.Exists (Settings.InitReply))
+					Send (c, "application/json", File.ReadAllText (Settings.InitReply));
+				else
+					c.Response.StatusCode = 503;
 			} else if (path == "/games/init") {
 				Send (c, "application/json", InitJson ());
 			} else if (path.StartsWith ("/data/") && DataNames.Contains (path.Substring (6))) {
