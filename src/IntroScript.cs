@@ -145,12 +145,12 @@ public class IntroScript : MonoBehaviour {
                         }
                     }
 
-                    // Second pass applies the same rule without the comparison, so every later
-                    // slot is rewritten from the one before it. Continuing the example (2, 2, -1,
-                    // 1) gives (2, 1, -1, -1). Only slot 1 keeps its migrated value.
+                    // Second pass applies the same rule without the comparison, so a slot after a
+                    // won one is at least unlocked and a slot after an unwon one is locked.
+                    // Continuing the example (2, 2, -1, -1) gives (2, 2, 1, -1).
                     for (int i = 0; i < 3; i++)
                     {
-                        if (tourUnlocked[i] == 2)
+                        if (tourUnlocked[i] == 2 && tourUnlocked[i + 1] != 2)
                         {
                             tourUnlocked[i + 1] = 1;
                         }
@@ -298,7 +298,7 @@ public class IntroScript : MonoBehaviour {
         if (req.error == null)
         {
             Hashtable reqData = MiniJSONModified.jsonDecode(req.text) as Hashtable;
-            Hashtable result = reqData["result"] as Hashtable;
+            Hashtable result = reqData != null ? reqData["result"] as Hashtable : null;
             // extras and prizes are looked up only when result exists.
             Hashtable extras = result != null ? result["extras"] as Hashtable : null;
             Hashtable prizes = result != null ? result["prizes"] as Hashtable : null;
@@ -334,7 +334,7 @@ public class IntroScript : MonoBehaviour {
                    
                     // prizes is dereferenced without a null check, so this block needs result to
                     // contain prizes whenever interstitial_timer is present.
-                    if ((prizes["prize_popup"] != string.Empty))
+                    if (!string.IsNullOrEmpty(prizes["prize_popup"] as string))
                     {
                         GameConstants.prizesActive = true;
                     }

@@ -105,16 +105,17 @@ public class load_challenge_scores : MonoBehaviour {
 			string rooturl1 = GameConstants.INTERS_FREQUENCY_LINK;
 			WWW rootwww1 = new WWW (rooturl1);
 			yield return rootwww1;
-			// On a failed request root_versoion_2 keeps its previous value, which is null on a
-			// first run, so the parse and index below run on no data.
+			// The version file's address comes from the root config; without it the failed root
+			// request stands for the version file's.
+			WWW www = rootwww1;
 			if (rootwww1.error == null) {
 				root_versoion_2 = rootwww1.data;
+				print ("version : " + root_versoion_2);
+				version_values_2 = SimpleJSON.JSON.Parse (root_versoion_2);
+				string url = (string)version_values_2 ["result"] ["extras"] ["miscellaneous"];
+				www = new WWW (url);
+				yield return www;
 			}
-			print ("version : " + root_versoion_2);
-			version_values_2 = SimpleJSON.JSON.Parse (root_versoion_2);
-			string url = (string)version_values_2 ["result"] ["extras"] ["miscellaneous"];
-			WWW www = new WWW (url);
-			yield return www;
 			// If the version file itself cannot be downloaded, the bundled copy is used, so an
 			// unreachable server leaves the version at the bundled number.
 			if (www.error == null) {
@@ -139,9 +140,6 @@ public class load_challenge_scores : MonoBehaviour {
 		if (PlayerPrefs.HasKey ("JsonVersion")) {
 			if (version_values ["Version"].AsInt > PlayerPrefs.GetInt ("JsonVersion")) {
 				FetchingData_loadingScreen.SetActive (true);
-				// The new version is stored before the loaders run, so if they fail the next
-				// launch sees the same version and does not retry.
-				PlayerPrefs.SetInt ("JsonVersion", version_values ["Version"].AsInt);
 				// Each online loader is its own coroutine and they all run concurrently; none
 				// waits for another and their results are not awaited here.
 				if (Application.internetReachability != NetworkReachability.NotReachable) {
@@ -173,6 +171,9 @@ public class load_challenge_scores : MonoBehaviour {
 				// permissions are asked after ten seconds whether or not the downloads have
 				// finished.
 				yield return new WaitForSeconds (10);
+				// The new version is stored once the loaders have had their time, so a launch
+				// closed before that loads the data again.
+				PlayerPrefs.SetInt ("JsonVersion", version_values ["Version"].AsInt);
 				FetchingData_loadingScreen.SetActive (false);
 				menuscript.askForPermissionExplicit ();
 			} else {
@@ -183,7 +184,6 @@ public class load_challenge_scores : MonoBehaviour {
 			// First launch with no stored version always loads everything, online or from bundled
 			// files.
 			FetchingData_loadingScreen.SetActive (true);
-			PlayerPrefs.SetInt ("JsonVersion", version_values ["Version"].AsInt);
 			if (Application.internetReachability != NetworkReachability.NotReachable) {
 				print ("1st time call for json with 1st version online");
 				//GET BAT-BALL DATA 
@@ -211,6 +211,7 @@ public class load_challenge_scores : MonoBehaviour {
 				PlayerNames_Offline ();
 			}
 			yield return new WaitForSeconds (10);
+			PlayerPrefs.SetInt ("JsonVersion", version_values ["Version"].AsInt);
 			FetchingData_loadingScreen.SetActive (false);
 			menuscript.askForPermissionExplicit ();
 		}
@@ -268,9 +269,12 @@ public class load_challenge_scores : MonoBehaviour {
 		yield return rootwww1;
 		if (rootwww1.error == null) {
 			rootjsonstring1 = rootwww1.data;
+		} else {
+			LoadData_Offline ();
+			yield break;
 		}
 		// The root config lists one URL per data set under result.extras; every online loader
-		// fetches this root file again for itself.
+		// fetches this root file again for itself, and without it loads the bundled file.
 		root_values1 = SimpleJSON.JSON.Parse (rootjsonstring1);
 		string url = (string)root_values1 ["result"] ["extras"] ["challenge_scores"];
 		WWW www = new WWW (url);
@@ -347,6 +351,9 @@ public class load_challenge_scores : MonoBehaviour {
 		yield return rootwww;
 		if (rootwww.error == null) {
 			rootjsonstring = rootwww.data;
+		} else {
+			Premeir_knock_offline_data ();
+			yield break;
 		}
 		root_values = SimpleJSON.JSON.Parse (rootjsonstring);
 		string url_knock = (string)root_values ["result"] ["extras"] ["premeir_knockout_data"];
@@ -402,6 +409,9 @@ public class load_challenge_scores : MonoBehaviour {
 		yield return rootwww2;
 		if (rootwww2.error == null) {
 			rootjsonstring2 = rootwww2.data;
+		} else {
+			LoadScoreDataOffline ();
+			yield break;
 		}
 		root_values2 = SimpleJSON.JSON.Parse (rootjsonstring2);
 		string urlScore = (string)root_values2 ["result"] ["extras"] ["tourney_scores"];
@@ -422,8 +432,8 @@ public class load_challenge_scores : MonoBehaviour {
 		PlayerPrefsX.SetIntArray ("Tournament_upperlimit", _Tourney_socres.UpperLimit);
 		PlayerPrefsX.SetIntArray ("Tournament_lowerlimit", _Tourney_socres.LowerLimit);
 
-		// This test reads "Tournament1", a different key from the "Tournament" key read above.
-		if (dynamic_limits_new ["Tournament1"] [0] ["Dynamic_upper_limit"] == (object)0) {
+		// A zero first upper limit counts as empty data and the bundled limits replace it.
+		if (dynamic_limits_new ["Tournament"] [0] ["Dynamic_upper_limit"].AsInt == 0) {
 			LoadScoreDataOffline ();
 		}
 	}
@@ -447,6 +457,9 @@ public class load_challenge_scores : MonoBehaviour {
 		yield return rootwww3;
 		if (rootwww3.error == null) {
 			rootjsonstring3 = rootwww3.data;
+		} else {
+			LoadPNSTIMEOffline ();
+			yield break;
 		}
 		root_values3 = SimpleJSON.JSON.Parse (rootjsonstring3);
 		string urlScore = (string)root_values3 ["result"] ["extras"] ["miscellaneous"];
@@ -492,6 +505,9 @@ public class load_challenge_scores : MonoBehaviour {
 		yield return rootwww1;
 		if (rootwww1.error == null) {
 			rootjsonstring1_Store = rootwww1.data;
+		} else {
+			Store_LoadData_Offline ();
+			yield break;
 		}
 		root_values1_store = SimpleJSON.JSON.Parse (rootjsonstring1_Store);
 		string url = (string)root_values1_store ["result"] ["extras"] ["dynamic_shop"];
@@ -531,6 +547,9 @@ public class load_challenge_scores : MonoBehaviour {
 		yield return rootwww1;
 		if (rootwww1.error == null) {
 			rootjsonstring1_knockout_description = rootwww1.data;
+		} else {
+			knockout_description_offline ();
+			yield break;
 		}
 		root_values1_knockout_description = SimpleJSON.JSON.Parse (rootjsonstring1_knockout_description);
 		string url = (string)root_values1_knockout_description ["result"] ["extras"] ["knockout_description"];
@@ -565,6 +584,9 @@ public class load_challenge_scores : MonoBehaviour {
 		yield return rootwww1;
 		if (rootwww1.error == null) {
 			rootjsonstring1_PlayerNames = rootwww1.data;
+		} else {
+			PlayerNames_Offline ();
+			yield break;
 		}
 		root_values1_PlayerNames = SimpleJSON.JSON.Parse (rootjsonstring1_PlayerNames);
 		string url = (string)root_values1_PlayerNames ["result"] ["extras"] ["player_names"];

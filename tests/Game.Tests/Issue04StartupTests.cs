@@ -73,6 +73,11 @@ public class Issue04StartupTests
 			Assert.Equal ("http://www.moregames.example/also-play/3", Application.OpenedUrls.Last ());
 			Assert.Equal (10, PlayerPrefsX.GetIntArray ("challenge_level_2_wicket").Length);
 			Assert.Equal (14, PlayerPrefsX.GetIntArray ("India_SkillIndex").Length);
+			// No prize named: no prize popup.
+			StandIns.GameServer.PrizePopup = null;
+			game.Restart ();
+			game.Do ("wait 1");
+			Assert.DoesNotContain ("prizesPopup", game.Show ());
 			game.NoErrors ();
 		} finally {
 			StandIns.GameServer.PrizePopup = string.Empty;
@@ -91,15 +96,32 @@ public class Issue04StartupTests
 		Assert.Equal (2, PlayerPrefs.GetInt ("First Time Play"));
 		StandIns.GameServer.VersionOverride = 2;
 		StandIns.GameServer.Data ["dynamic_shop"] = "{\"Shop\": [" + string.Join (",", Enumerable.Repeat ("{\"NoOfPowerShots\": 11}", 5)) + "]}";
+		StandIns.GameServer.Data ["tourney_scores"] = "{\"Tournament\": []}";
 		try {
 			game.Restart ();
 			game.Do ("click IntroScript.StartGame\nwait 11");
 		} finally {
 			StandIns.GameServer.VersionOverride = 0;
 			StandIns.GameServer.Data.Remove ("dynamic_shop");
+			StandIns.GameServer.Data.Remove ("tourney_scores");
 		}
 		Assert.Equal (2, PlayerPrefs.GetInt ("JsonVersion"));
 		Assert.Equal (new[] { 11, 11, 11, 11, 11 }, PlayerPrefsX.GetIntArray ("Store_values"));
+		// Empty tournament limits online: the bundled ones.
+		Assert.Equal (new[] { 80, 95, 105, 120 }, PlayerPrefsX.GetIntArray ("Tournament_upperlimit"));
+		game.NoErrors ();
+	}
+
+	[Fact]
+	public void AnUpgradedSaveKeepsItsWonAndUnlockedTournaments ()
+	{
+		Play game = new Play ();
+		// The old order: the slots now numbered 1, 4, 2 and 3; tournaments 1 and 2 won, 3 open.
+		int[] old = { 2, -1, 2, 1 };
+		for (int i = 0; i < 4; i++)
+			PlayerPrefs.SetInt ("Tournament" + (i + 1) + " Unlocked", old [i]);
+		game.Restart ();
+		Assert.Equal (new[] { 2, 2, 1, -1 }, new[] { 1, 2, 3, 4 }.Select (i => PlayerPrefs.GetInt ("Tournament" + i + " Unlocked")));
 		game.NoErrors ();
 	}
 
