@@ -34,6 +34,7 @@ public class SpriteAnimation : MonoBehaviour {
     void Change_left_board(){
         // Restarts the left sprite loop from frame 0.
         counter_left = 0;
+        StartCoroutine (sprite_left_routine ());
         left_board_img.GetComponent<Collider> ().enabled = true;
         white_points_patch_left.SetActive (true);
         MatchScript._inst.Left_hit_here_object.SetActive (true);
@@ -60,6 +61,7 @@ public class SpriteAnimation : MonoBehaviour {
     /// </summary>
     void Change_right_board(){
         counter_right=0;
+        StartCoroutine (sprite_right_routine ());
         right_board_img.GetComponent<Collider>().enabled=true;
         white_points_patch_right.SetActive (true);
         MatchScript._inst.Right_hit_here_object.SetActive (true);
@@ -85,6 +87,7 @@ public class SpriteAnimation : MonoBehaviour {
     /// </summary>
     void Change_center_board(){
         counter_center=0;
+        StartCoroutine (sprite_center_routine ());
         center_board_img.GetComponent<Collider>().enabled=true;
         white_points_patch_center.SetActive (true);
         MatchScript._inst.Center_hit_here_object.SetActive (true);

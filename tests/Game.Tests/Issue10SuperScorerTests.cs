@@ -44,6 +44,12 @@ public class Issue10SuperScorerTests
 		game.Do ("click SpriteAnimation.points_hint_close\nwait 1");
 		Assert.Equal (1f, Time.timeScale);
 		Assert.Equal (2, game.Show ().Split ('\n').Count (l => l.Contains ("white_points_patch_")));
+		// The two lit boards animate; the dark one stays on its first frame.
+		SpriteAnimation boards = Play.Find<SpriteAnimation> ();
+		SpriteRenderer[] board = { boards.left_board_img, boards.right_board_img, boards.center_board_img };
+		Sprite[] before = board.Select (b => b.sprite).ToArray ();
+		game.Do ("wait 0.1");
+		Assert.Equal (2, board.Where ((b, i) => b.sprite != before [i]).Count ());
 		int shots = StoreHelper.totalPowerShots;
 		game.Do (ThreeOvers ("6", "6", "6", "6"));
 		screen = game.Show ();
