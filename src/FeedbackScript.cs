@@ -45,21 +45,20 @@ public class FeedbackScript : MonoBehaviour {
 		form.AddField("email_id",emailid);
 		WWW www = new WWW(uploadurl, form);
 
-		// The confirmation shows and the fields clear right away, before the request finishes. The
-		// form already holds the values passed in, so clearing them does not change what is sent.
-		submittComplete.SetActive (true);
-		feedbackParent.SetActive (false);
-
-		feedbackText.text= string.Empty;
-		emailText.text = string.Empty;
 		StartCoroutine(startupdating(www));
 	}
 
 	private IEnumerator startupdating(WWW www)
 	{
 		yield return www;
+		// The confirmation shows and the fields clear once the server has the feedback; on a
+		// failure the form keeps what was typed.
 		if (www.error == null) {
+			submittComplete.SetActive (true);
+			feedbackParent.SetActive (false);
 
+			feedbackText.text= string.Empty;
+			emailText.text = string.Empty;
 		}
 	}	
 }

@@ -868,7 +868,7 @@ public class GameConstants : MonoBehaviour {
 		}
 		else if(score>=51 && score<=100)
 		{
-			return "51-60";
+			return "51-100";
 		}
 		else if(score>=101 && score<=150)
 		{

@@ -1404,6 +1404,7 @@ public class MatchManager : MonoBehaviour {
 				if (PlayerPrefs.GetString ("Player Profile Name") ==
 					PlayerPrefsX.GetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "PlayersTemp") [currentBatsman2] &&
 					player2Runs > CareerScript.profileHighestScore) {
+					CareerScript.profileHighestScore = player2Runs;
 				}
 				if (runs == 4) {
 					player2Fours++;
@@ -2053,7 +2054,7 @@ public class MatchManager : MonoBehaviour {
 			if (isNoBall && !isWideBall) {
 				currentRunText.text = "1";
 				score++;
-				playerRunsNetPracticeText.text = score.ToString ();
+				vellevikContestPlayerRunsText.text = score.ToString ();
 				isNoBall = false;
 			} else if (isWideBall && !isNoBall) {
 				BallStumpCollision.isWideGiven = false;
