@@ -92,7 +92,7 @@ public static class Scenes
 			.Len ("Levels.Score", 10).Len ("Levels.Over", 10).Len ("Levels.Wicket", 10).Len ("Levels.OpponentScore", 10)
 			.Len ("PremeirKnock.Score", 7).Len ("PremeirKnock.Over", 7).Len ("PremeirKnock.Wicket", 7).Len ("PremeirKnock.OpponentScore", 7)
 			.Len ("Tourney_score.UpperLimit", 4).Len ("Tourney_score.LowerLimit", 4)
-			.Len ("temp.number", 7)
+			.Len ("temp.number", 8)
 			.Len ("Tournament1Script.selected_text", 14).Len ("Tournament1Script.selected_circle", 14).Len ("Tournament1Script.selected_patch", 14)
 			.Len ("Tournament2Script.selected_text", 14).Len ("Tournament2Script.selected_circle", 14).Len ("Tournament2Script.selected_patch", 14)
 			.Len ("Tournament3Script.selected_text", 14).Len ("Tournament3Script.selected_circle", 14).Len ("Tournament3Script.selected_patch", 14)

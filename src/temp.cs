@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Pressing 0 to 7 renumbers the first seven slots of number, giving the chosen slot a one-step
+/// Pressing 0 to 7 renumbers the first eight slots of number, giving the chosen slot a one-step
 /// gap.
 /// </summary>
 public class temp : MonoBehaviour {
@@ -57,8 +57,8 @@ public class temp : MonoBehaviour {
 	IEnumerator arrange_Array(int buffer)
 	{
 		// jump is never reset, so numbers keep climbing across presses; number needs at least
-		// seven entries.
-		for(int i=0;i<7;i++)
+		// eight entries.
+		for(int i=0;i<8;i++)
 		{
 			if(i!=buffer)
 			{
@@ -67,7 +67,7 @@ public class temp : MonoBehaviour {
 			else
 			{
 				// The selected slot is bumped one past its neighbour; from jump 0 with buffer 2
-				// the result is 0,1,3,4,5,6,7.
+				// the result is 0,1,3,4,5,6,7,8.
 				jump++;
 				number[i]=jump;
 			}

@@ -71,8 +71,8 @@ public class Issue16SmallPartsTests
 	{
 		Play game = Menu ();
 		game.Do ("key Alpha3");
-		Assert.Equal (new[] { 0, 1, 2, 4, 5, 6, 7 }, Play.Find<temp> ().number);
+		Assert.Equal (new[] { 0, 1, 2, 4, 5, 6, 7, 8 }, Play.Find<temp> ().number);
 		game.Do ("key Alpha0");
-		Assert.Equal (new[] { 9, 10, 11, 12, 13, 14, 15 }, Play.Find<temp> ().number);
+		Assert.Equal (new[] { 10, 11, 12, 13, 14, 15, 16, 17 }, Play.Find<temp> ().number);
 	}
 }
