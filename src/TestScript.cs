@@ -41,6 +41,7 @@ public class TestScript : MonoBehaviour {
 
 	void PlayShot()
 	{
+		ShotNumber = 0;
 		if (bowler.bowlerType == "Fast") 
 		{
 			int ball = BowlerScript.GetBallNumber();
