@@ -247,14 +247,15 @@ public class LeaderboardScript : MonoBehaviour
     }
 
     /// <summary>
-    /// Each call adds a new UniWebView component to contestObj and points the field at it; the
-    /// earlier view is not removed here.
+    /// Each call closes the open view, then adds a new UniWebView component to contestObj and
+    /// points the field at it.
     /// </summary>
     public void contestRules()
     {
         if (Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork || Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork)
         {
             {
+                hideContestRules();
                 MoPub.showBanner(false);
                 _webview = contestObj.AddComponent<UniWebView>();
                 _webview.insets = new UniWebViewEdgeInsets(upperInsetValue, 0, 0, 0);
@@ -294,6 +295,7 @@ public class LeaderboardScript : MonoBehaviour
         if (Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork || Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork)
         {
             {
+                hideContestRules();
                 MoPub.showBanner(false);
                 _webview = vodObj.AddComponent<UniWebView>();
                 _webview.insets = new UniWebViewEdgeInsets(upperInsetValue, 0, 0, 0);
