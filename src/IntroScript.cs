@@ -395,6 +395,7 @@ public class IntroScript : MonoBehaviour {
 
             }
         }
+        req.Dispose();
 
         prizeSignIn.ActivatePrizes();
         googlePlusScript.AutoAuthenticate();

@@ -87,6 +87,7 @@ public class MenuPromoScript : MonoBehaviour {
 			Click_url_4 = promoNo_4 ["click_url"].ToString ();
 			
 		}
+		req.Dispose ();
 
 	}
 
