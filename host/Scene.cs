@@ -1,5 +1,5 @@
 // A scene as the registry describes it: named root GameObjects with the game's components, and what the
-// scene file would hold in inspector fields. Unset reference fields are filled as PLAN.md says: a blank
+// scene file would hold in inspector fields. Unset reference fields are filled so: a blank
 // object named after the field (a child of the component's object unless Under says otherwise), the
 // scene's instance for a field typed as a script, and arrays of the length Len gives.
 using System;

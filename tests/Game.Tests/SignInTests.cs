@@ -6,9 +6,9 @@ using StandIns;
 using UnityEngine;
 using Xunit;
 
-public class Issue14SignInTests : IDisposable
+public class SignInTests : IDisposable
 {
-	public Issue14SignInTests () { Settings.PlayerId = "p14"; Settings.PlayerName = "Signed In"; Settings.AccountEmail = "p14@example.com"; }
+	public SignInTests () { Settings.PlayerId = "p14"; Settings.PlayerName = "Signed In"; Settings.AccountEmail = "p14@example.com"; }
 
 	public void Dispose ()
 	{

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-public class Issue06TournamentTests
+public class TournamentTests
 {
 	// From the title screen to mode selection, the day's reward screen closed if it shows.
 	internal static Play Menu (Play game)

@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class Issue13DailyRewardsTests
+public class DailyRewardsTests
 {
 	// The app is started again the next day: the stored claim day moves a day back.
 	static void NextDay (Play game)

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class Issue10SuperScorerTests
+public class SuperScorerTests
 {
 	const string Overs = "click SuperScorer_team_selection.Continue_clicked\nclick SuperScorer_team_selection.Play_3_overs\nwait 1\n" +
 		"click SpriteAnimation.points_hint_close\nwait 1";

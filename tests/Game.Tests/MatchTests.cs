@@ -4,7 +4,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-public class Issue07MatchTests
+public class MatchTests
 {
 	const string Start = "click IntroScript.StartGame\nwait 12\nclick _DailyRewardsScreen.close_daily_rewardScreen\n" +
 		"click MenuVisibilityScript.modeSelectionVisibility Tournament\nclick MenuScreenScript.checkIfNewOrContinueGame 1\n" +

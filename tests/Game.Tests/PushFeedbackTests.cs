@@ -5,7 +5,7 @@ using StandIns;
 using UnityEngine;
 using Xunit;
 
-public class Issue15PushFeedbackTests
+public class PushFeedbackTests
 {
 	static List<GameServer.Request> Posts (string path)
 	{

@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class Issue08KnockoutTests
+public class KnockoutTests
 {
 	// The knockout started for India with the first `won` matches won, and the next one begun.
 	static Play Knockout (int won)

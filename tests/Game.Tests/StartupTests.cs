@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class Issue04StartupTests
+public class StartupTests
 {
 	[Fact]
 	public void TheFirstRunOfflineSavesTheProfileUnlocksAndData ()

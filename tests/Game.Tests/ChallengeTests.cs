@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class Issue09ChallengeTests
+public class ChallengeTests
 {
 	static Play Challenges ()
 	{

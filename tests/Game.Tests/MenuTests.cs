@@ -1,6 +1,6 @@
 using Xunit;
 
-public class Issue05MenuTests
+public class MenuTests
 {
 	static void Screen (Play game, string shown, string hidden, ScreensEnum current)
 	{
@@ -13,7 +13,7 @@ public class Issue05MenuTests
 	[Fact]
 	public void ModeSelectionToCareerAndBackThenToTournamentAndBack ()
 	{
-		Play game = Issue06TournamentTests.Menu (new Play ());
+		Play game = TournamentTests.Menu (new Play ());
 		game.Do ("click MenuVisibilityScript.modeSelectionVisibility Career");
 		Screen (game, "careerScreenBtn", "menuGameObjectBtns", ScreensEnum.CareerScreen);
 		Assert.Equal (ScreensEnum.ModeSelectionScreen, GameConstants.previousScreen);
@@ -30,10 +30,10 @@ public class Issue05MenuTests
 	[Fact]
 	public void BackGoesFromEachScreenWhereTheBackButtonSays ()
 	{
-		Play game = Issue06TournamentTests.Menu (new Play ());
+		Play game = TournamentTests.Menu (new Play ());
 		game.Do ("click MenuVisibilityScript.modeSelectionVisibility Tournament\nclick MenuScreenScript.checkIfNewOrContinueGame 1\nkey Escape");
 		Screen (game, "tournamentGameObjectsBtn", "playerTeamSelectBtn", ScreensEnum.TournamentSelectionScreen);
-		Issue06TournamentTests.Start (game).Do ("click MenuVisibilityScript.showBookieScreen\nkey Escape");
+		TournamentTests.Start (game).Do ("click MenuVisibilityScript.showBookieScreen\nkey Escape");
 		Screen (game, "tournament1MatchUpButton", "bookieScreenObject", ScreensEnum.PreMatchSelectionScreen);
 		game.Do ("key Escape");
 		Screen (game, "tournamentGameObjectsBtn", "tournament1MatchUpButton", ScreensEnum.TournamentSelectionScreen);
@@ -69,8 +69,8 @@ public class Issue05MenuTests
 	[Fact]
 	public void TheCareerScreenShowsTheFiguresAsTheyStandAfterAMatch ()
 	{
-		Play game = Issue06TournamentTests.Start (Issue06TournamentTests.Menu (new Play ()));
-		Issue06TournamentTests.Match (game);
+		Play game = TournamentTests.Start (TournamentTests.Menu (new Play ()));
+		TournamentTests.Match (game);
 		game.Do ("click MenuVisibilityScript.modeSelectionVisibility Career");
 		string screen = game.Show ();
 		Assert.Contains ("matchesPlayedText: \"1\"", screen);

@@ -4,7 +4,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class Issue12ShopTests
+public class ShopTests
 {
 	static Play Shop (string screen)
 	{

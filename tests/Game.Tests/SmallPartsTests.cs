@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using UnityEngine.UI.Extensions;
 using Xunit;
 
-public class Issue16SmallPartsTests
+public class SmallPartsTests
 {
 	static bool[] Lit (GameObject pagination)
 	{

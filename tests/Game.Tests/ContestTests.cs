@@ -5,9 +5,9 @@ using StandIns;
 using UnityEngine;
 using Xunit;
 
-public class Issue11ContestTests : IDisposable
+public class ContestTests : IDisposable
 {
-	public Issue11ContestTests () { Settings.PlayerId = "p11"; Settings.PlayerName = "Tester"; Settings.AccountEmail = "t@example.com"; }
+	public ContestTests () { Settings.PlayerId = "p11"; Settings.PlayerName = "Tester"; Settings.AccountEmail = "t@example.com"; }
 
 	public void Dispose ()
 	{
