@@ -62,7 +62,7 @@ public class MatchManager : MonoBehaviour {
 	public int player2Sixes = 0;
 	private int currentBatsman1 = 0;
     private int currentBatsman2 = 1;
-    string[] players2 = new string[14];
+    string[] rosterNames = new string[14];
     public UnityEngine.UI.Text[] scorePlayerNameText; 
     public UnityEngine.UI.Text[] scoreRunsText; 
     public UnityEngine.UI.Text[] scoreStatusText; 
@@ -964,12 +964,12 @@ public class MatchManager : MonoBehaviour {
 			playerWicketsText.text = wickets.ToString();
 			// The same fixed 60-ball spread is used for the opening required rate. An opponent
 			// score of 120 gives 12.
-			float operatorfloat = (((float)opponentScore) / 60) * 6;
-            if (operatorfloat < 0)
+			float requiredRunRate = (((float)opponentScore) / 60) * 6;
+            if (requiredRunRate < 0)
             {
-                operatorfloat = 0;
+                requiredRunRate = 0;
             }
-            reqdRate.text = operatorfloat.ToString();
+            reqdRate.text = requiredRunRate.ToString();
 
             // The opponent's wicket count is cosmetic. It is a random value from 1 to 10, since
             // Random.Range's integer upper bound is excluded.
@@ -1053,14 +1053,10 @@ public class MatchManager : MonoBehaviour {
 		PlayerPrefsX.SetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "BattingStyle", PlayerPrefsX.GetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "BattingStyleTemp"));
 		PlayerPrefsX.SetIntArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "SkillIndex", PlayerPrefsX.GetIntArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "SkillIndexTemp"));
 		// Each permanent array is read back and written again unchanged.
-		string[] strArray = PlayerPrefsX.GetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "Players");
-		PlayerPrefsX.SetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "Players", strArray);
-		strArray = PlayerPrefsX.GetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "PlayerType");
-		PlayerPrefsX.SetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "PlayerType", strArray);
-		strArray = PlayerPrefsX.GetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "BattingStyle");
-		PlayerPrefsX.SetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "BattingStyle", strArray);
-		int[] intArray = PlayerPrefsX.GetIntArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "SkillIndex");
-		PlayerPrefsX.SetIntArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "SkillIndex", intArray);
+		PlayerPrefsX.SetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "Players", PlayerPrefsX.GetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "Players"));
+		PlayerPrefsX.SetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "PlayerType", PlayerPrefsX.GetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "PlayerType"));
+		PlayerPrefsX.SetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "BattingStyle", PlayerPrefsX.GetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "BattingStyle"));
+		PlayerPrefsX.SetIntArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "SkillIndex", PlayerPrefsX.GetIntArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "SkillIndex"));
 	}
 
 	private void updatePauseScreenScore(){
@@ -1069,11 +1065,11 @@ public class MatchManager : MonoBehaviour {
 		scorePauseLine1Text.text = (PlayerPrefs.GetString ("PlayerTeam") + " - " + score.ToString () + "/" + totalWickets.ToString() + "  IN  " + over.ToString() + "." + overBall.ToString() + " OVERS ");
 		// The trail figure is opponentScore minus score and can be negative when already ahead.
 		// The wickets remaining count is 10 minus totalWickets.
-		scorePauseLine3Text.text = (PlayerPrefs.GetString ("PlayerTeam") + " trail by " + ((int)(opponentScore - score)).ToString() + " runs with " + (10 - totalWickets).ToString()+ " wickets remaining") ;
+		scorePauseLine3Text.text = (PlayerPrefs.GetString ("PlayerTeam") + " trail by " + (opponentScore - score).ToString() + " runs with " + (10 - totalWickets).ToString()+ " wickets remaining") ;
 
 	}
 
-	private void updateBastmanScore(){
+	private void updateBatsmanScore(){
         player1NameText = PlayerPrefsX.GetStringArray(PlayerPrefs.GetString("PlayerTeam") + "_" + "PlayersTemp")[currentBatsman1];
         player2NameText = PlayerPrefsX.GetStringArray(PlayerPrefs.GetString("PlayerTeam") + "_" + "PlayersTemp")[currentBatsman2];
         // The scorecard shows only the last word of each name, with surrounding spaces trimmed.
@@ -1089,23 +1085,23 @@ public class MatchManager : MonoBehaviour {
 		}
 	}
 
-	private void setLeftRight(int num){
-		string tempStyle = PlayerPrefsX.GetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "BattingStyle")[num];
+	private void setLeftRight(int batsmanIndex){
+		string battingStyle = PlayerPrefsX.GetStringArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "BattingStyle")[batsmanIndex];
 		// Difficulty eases after losses. With loseCount 1, indices 0–4 use skill 5 and the rest
 		// use their stored skill. From loseCount 2, every batsman uses skill 5.
 		if (GameConstants.loseCount == 1) {
-			if (num <= 4) {
+			if (batsmanIndex <= 4) {
 				currentBatsmanSkill = 5;
 			} else
-				currentBatsmanSkill = PlayerPrefsX.GetIntArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "SkillIndex") [num];
+				currentBatsmanSkill = PlayerPrefsX.GetIntArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "SkillIndex") [batsmanIndex];
 		} else if (GameConstants.loseCount >= 2) {
 			currentBatsmanSkill = 5;
 		} else {
-			currentBatsmanSkill = PlayerPrefsX.GetIntArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "SkillIndex") [num];
+			currentBatsmanSkill = PlayerPrefsX.GetIntArray (PlayerPrefs.GetString ("PlayerTeam") + "_" + "SkillIndex") [batsmanIndex];
 		}
 		// The hand comes from the stored batting style, and only the exact string "Right" counts
 		// as right-handed.
-		if (tempStyle == "Right") {
+		if (battingStyle == "Right") {
 			RightHanded = true;
 		} else {
 			RightHanded = false;
@@ -1261,16 +1257,16 @@ public class MatchManager : MonoBehaviour {
 					//Match 4
 					case 3:
 						// Float division, so a zero over gives infinity or NaN rather than
-						// throwing. With tempscore 50 and over 5, run is 10, which clears the win
+						// throwing. With tempscore 50 and over 5, runsPerOver is 10, which clears the win
 						// line of 9.
-						float run = (float)tempscore / (float)over;
-						if (over > 4 && run > 9) {
+						float runsPerOver = (float)tempscore / over;
+						if (over > 4 && runsPerOver > 9) {
 							Win ();
 							PlayerPrefs.SetInt ("knock_4", 1);
 							PlayerPrefs.Save ();
 						}
 						// Lost when still under nine an over after the fifth over, or all out.
-						if ((run < 9f && over > 5) || (wickets >= 10)) {
+						if ((runsPerOver < 9f && over > 5) || (wickets >= 10)) {
 							StartCoroutine (DelayLose ());
 						}
 						break;
@@ -1436,29 +1432,29 @@ public class MatchManager : MonoBehaviour {
 			playerTeamScoreboardText2.text = PlayerPrefs.GetString ("PlayerTeam");
 			playerScoreboardScoreText.text = score.ToString ();
 			playerOversScoreboardText.text = over.ToString ();
-			updateBastmanScore ();
+			updateBatsmanScore ();
 			updatePauseScreenScore ();
 			// over starts at zero and only ever grows, so this branch is reached only if over is
 			// seeded negative from stored data.
 			if (over < 0) {
-				float operatorInfi = (float)score / (float)BowlerScript.currentBall;
+				float currentRunRate = (float)score / BowlerScript.currentBall;
 				// Only an exact positive infinity is replaced with zero. This happens when score
 				// is positive and no legal ball has been bowled. A 0/0 division gives NaN, which
 				// this check does not replace.
-				if (operatorInfi == Mathf.Infinity) {
-					operatorInfi = 0;
+				if (currentRunRate == Mathf.Infinity) {
+					currentRunRate = 0;
 				}
-				batsmanScoreText.text = "Current R.R : " + operatorInfi.ToString ("F2");
+				batsmanScoreText.text = "Current R.R : " + currentRunRate.ToString ("F2");
 			} else {
 				// The current run rate is runs per legal ball times six. With score 45, over 2 and
 				// BowlerScript.currentBall 3, that is 45 / 15 * 6 = 18.00. The divisor mixes this
 				// class's over with BowlerScript.currentBall, so both counters must advance
 				// together.
-				float operatorInfi = (float)score / ((over * 6) + BowlerScript.currentBall) * 6f;
-				if (operatorInfi == Mathf.Infinity) {
-					operatorInfi = 0;
+				float currentRunRate = (float)score / ((over * 6) + BowlerScript.currentBall) * 6f;
+				if (currentRunRate == Mathf.Infinity) {
+					currentRunRate = 0;
 				}
-				batsmanScoreText.text = "Current R.R : " + operatorInfi.ToString ("F2");
+				batsmanScoreText.text = "Current R.R : " + currentRunRate.ToString ("F2");
 			}
 
 			if (PlayerPrefs.GetString ("Tournament in Progress") == "Tournament4" && !GameConstants.isChallengeMode) {
@@ -1502,13 +1498,13 @@ public class MatchManager : MonoBehaviour {
 				case 3:
 					// Runs per completed over for knockout match 4. It uses tempscore, which
 					// SetScore has already raised before this coroutine's delay.
-					float run = (float)tempscore / (float)over;
-					if (over > 4 && run > 9) {
+					float runsPerOver = (float)tempscore / over;
+					if (over > 4 && runsPerOver > 9) {
 						Win ();
 						PlayerPrefs.SetInt ("knock_4", 1);
 						PlayerPrefs.Save ();
 					}
-					if ((run < 9f && over > 5) || (wickets >= 10)) {
+					if ((runsPerOver < 9f && over > 5) || (wickets >= 10)) {
 						StartCoroutine (DelayLose ());
 					}
 					break;
@@ -1723,17 +1719,17 @@ public class MatchManager : MonoBehaviour {
 				currentOver.text = over.ToString () + "." + overBall.ToString ();
 				playerOversScoreboardText.text = currentOver.text;
 				if (over < 0) {
-					float operatorInfi = (float)score / (float)BowlerScript.currentBall;
-					if (operatorInfi == Mathf.Infinity) {
-						operatorInfi = 0;
+					float currentRunRate = (float)score / BowlerScript.currentBall;
+					if (currentRunRate == Mathf.Infinity) {
+						currentRunRate = 0;
 					}
-					batsmanScoreText.text = "Current R.R : " + operatorInfi.ToString ("F2");
+					batsmanScoreText.text = "Current R.R : " + currentRunRate.ToString ("F2");
 				} else {
-					float operatorInfi = (float)score / ((over * 6) + BowlerScript.currentBall) * 6f;
-					if (operatorInfi == Mathf.Infinity) {
-						operatorInfi = 0;
+					float currentRunRate = (float)score / ((over * 6) + BowlerScript.currentBall) * 6f;
+					if (currentRunRate == Mathf.Infinity) {
+						currentRunRate = 0;
 					}
-					batsmanScoreText.text = "Current R.R : " + operatorInfi.ToString ("F2");
+					batsmanScoreText.text = "Current R.R : " + currentRunRate.ToString ("F2");
 				}
 			} else if (isNoBall && !isWideBall) {
 				// A no-ball adds one run without using up a ball and makes the next delivery a
@@ -1791,13 +1787,13 @@ public class MatchManager : MonoBehaviour {
 						break;
 					//Match 4
 					case 3:
-						float run = (float)tempscore / (float)over;
-						if (over > 4 && run > 9) {
+						float runsPerOver = (float)tempscore / over;
+						if (over > 4 && runsPerOver > 9) {
 							Win ();
 							PlayerPrefs.SetInt ("knock_4", 1);
 							PlayerPrefs.Save ();
 						}
-						if ((run < 9f && over > 5) || (wickets >= 10)) {
+						if ((runsPerOver < 9f && over > 5) || (wickets >= 10)) {
 							StartCoroutine (DelayLose ());
 						}
 						break;
@@ -1846,17 +1842,17 @@ public class MatchManager : MonoBehaviour {
 				// therefore lasts exactly one delivery.
 				isFreeHit = true;
 				if (over < 0) {
-					float operatorInfi = (float)score / (float)BowlerScript.currentBall;
-					if (operatorInfi == Mathf.Infinity) {
-						operatorInfi = 0;
+					float currentRunRate = (float)score / BowlerScript.currentBall;
+					if (currentRunRate == Mathf.Infinity) {
+						currentRunRate = 0;
 					}
-					batsmanScoreText.text = "Current R.R : " + operatorInfi.ToString ("F2");
+					batsmanScoreText.text = "Current R.R : " + currentRunRate.ToString ("F2");
 				} else {
-					float operatorInfi = (float)score / ((over * 6) + BowlerScript.currentBall) * 6f;
-					if (operatorInfi == Mathf.Infinity) {
-						operatorInfi = 0;
+					float currentRunRate = (float)score / ((over * 6) + BowlerScript.currentBall) * 6f;
+					if (currentRunRate == Mathf.Infinity) {
+						currentRunRate = 0;
 					}
-					batsmanScoreText.text = "Current R.R : " + operatorInfi.ToString ("F2");
+					batsmanScoreText.text = "Current R.R : " + currentRunRate.ToString ("F2");
 				}
 			} else if (isWideBall && !isNoBall) {
 				// The wide flag shared with BallStumpCollision is cleared along with the local
@@ -1864,28 +1860,28 @@ public class MatchManager : MonoBehaviour {
 				BallStumpCollision.isWideGiven = false;
 				isWideBall = false;
 				if (over < 0) {
-					float operatorInfi = (float)score / (float)BowlerScript.currentBall;
-					if (operatorInfi == Mathf.Infinity) {
-						operatorInfi = 0;
+					float currentRunRate = (float)score / BowlerScript.currentBall;
+					if (currentRunRate == Mathf.Infinity) {
+						currentRunRate = 0;
 					}
-					batsmanScoreText.text = "Current R.R : " + operatorInfi.ToString ("F2");
+					batsmanScoreText.text = "Current R.R : " + currentRunRate.ToString ("F2");
 				} else {
-					float operatorInfi = (float)score / ((over * 6) + BowlerScript.currentBall) * 6f;
-					if (operatorInfi == Mathf.Infinity) {
-						operatorInfi = 0;
+					float currentRunRate = (float)score / ((over * 6) + BowlerScript.currentBall) * 6f;
+					if (currentRunRate == Mathf.Infinity) {
+						currentRunRate = 0;
 					}
-					batsmanScoreText.text = "Current R.R : " + operatorInfi.ToString ("F2");
+					batsmanScoreText.text = "Current R.R : " + currentRunRate.ToString ("F2");
 				}
 			}
 			// The required run rate spreads the remaining runs over a fixed 60 balls. With 54 runs
 			// left, that is 54 / 60 * 6 = 5.4. A negative value, when already ahead, is shown as
 			// 0.
 			reqScore = opponentScore - score;
-			float requiredop = (((float)reqScore) / 60) * 6;
-			if (requiredop < 0) {
-				requiredop = 0;
+			float requiredRunRate = (((float)reqScore) / 60) * 6;
+			if (requiredRunRate < 0) {
+				requiredRunRate = 0;
 			}
-			reqdRate.text = requiredop.ToString ();
+			reqdRate.text = requiredRunRate.ToString ();
 		
 		} else if (GameConstants.isNetPractice) {
 			isFreeHit = false;
@@ -1927,7 +1923,7 @@ public class MatchManager : MonoBehaviour {
 					// The power-shot count is captured before the reward is added. The analytics
 					// below can then report shots used (start minus this) and shots earned (after
 					// minus this).
-					int match_number = StoreHelper.totalPowerShots;
+					int powerShotsBeforeReward = StoreHelper.totalPowerShots;
 					switch (calculated_powerShots)
 					{
 						case 0:
@@ -1959,18 +1955,18 @@ public class MatchManager : MonoBehaviour {
 					if (total_overs == 3) {
 						FlurryHelper.LogEvent ("SS - 3 Overs - Match End",
 							new string[]{ 
-								"PowerShots Used",(powerShotwhenGameStarts-match_number).ToString (),
-								"Power Shots earned", (StoreHelper.totalPowerShots - match_number).ToString () });
+								"PowerShots Used",(powerShotwhenGameStarts-powerShotsBeforeReward).ToString (),
+								"Power Shots earned", (StoreHelper.totalPowerShots - powerShotsBeforeReward).ToString () });
 					} else if (total_overs == 5) {
 						FlurryHelper.LogEvent ("SS - 5 Overs - Match End",
 							new string[]{ 
-								"PowerShots Used", (powerShotwhenGameStarts-match_number).ToString (),
-								"Power Shots earned", (StoreHelper.totalPowerShots - match_number).ToString () });
+								"PowerShots Used", (powerShotwhenGameStarts-powerShotsBeforeReward).ToString (),
+								"Power Shots earned", (StoreHelper.totalPowerShots - powerShotsBeforeReward).ToString () });
 					} else if (total_overs == 10) {
 						FlurryHelper.LogEvent ("SS - 10 Overs - Match End",
 							new string[]{ 
-								"PowerShots Used",(powerShotwhenGameStarts-match_number).ToString (),
-								"Power Shots earned", (StoreHelper.totalPowerShots - match_number).ToString () });
+								"PowerShots Used",(powerShotwhenGameStarts-powerShotsBeforeReward).ToString (),
+								"Power Shots earned", (StoreHelper.totalPowerShots - powerShotsBeforeReward).ToString () });
 					}
 
 					// The best score and the per-length leaderboard are only written when the new
@@ -2128,13 +2124,13 @@ public class MatchManager : MonoBehaviour {
 						break;
 					//Match 4
 					case 3:
-						float run = (float)tempscore / (float)over;
-						if (over > 4 && run > 9) {
+						float runsPerOver = (float)tempscore / over;
+						if (over > 4 && runsPerOver > 9) {
 							Win ();
 							PlayerPrefs.SetInt ("knock_4", 1);
 							PlayerPrefs.Save ();
 						}
-						if ((run < 9f && over > 5) || (wickets >= 10)) {
+						if ((runsPerOver < 9f && over > 5) || (wickets >= 10)) {
 							StartCoroutine (DelayLose ());
 						}
 						break;
@@ -2221,7 +2217,7 @@ public class MatchManager : MonoBehaviour {
 				player1Sixes = 0;
 				player1ScoreText = player1Runs;
 				currentBatsman1 = totalWickets + 1;
-				updateBastmanScore ();
+				updateBatsmanScore ();
 				updatePauseScreenScore ();
 				// The new batsman's row is only initialised while wickets remain. At ten wickets,
 				// there is no incoming batsman.
@@ -2247,7 +2243,7 @@ public class MatchManager : MonoBehaviour {
 				player2Sixes = 0;
 				player2ScoreText = player2Runs;
 				currentBatsman2 = totalWickets + 1;
-				updateBastmanScore ();
+				updateBatsmanScore ();
 				updatePauseScreenScore ();
 				if (totalWickets < oppWicketConst) {
 					scoreStatusText [currentBatsman2].text = "NOT OUT";
@@ -2872,12 +2868,12 @@ public class MatchManager : MonoBehaviour {
 	}
 	
 	private void setPlayers(){
-        players2 = PlayerPrefsX.GetStringArray(PlayerPrefs.GetString("PlayerTeam") + "_" + "PlayersTemp");
+        rosterNames = PlayerPrefsX.GetStringArray(PlayerPrefs.GetString("PlayerTeam") + "_" + "PlayersTemp");
         // Exactly eleven names are written, so the roster and the label array must each hold at
         // least eleven entries.
         for (int i = 0; i < 11;i++ )
         {
-            scorePlayerNameText[i].text = players2[i];
+            scorePlayerNameText[i].text = rosterNames[i];
         }
 	}
     public void PauseGame()
