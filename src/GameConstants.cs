@@ -642,9 +642,7 @@ public class GameConstants : MonoBehaviour {
 	
 	public static string getAbbrevaitedTeams()
 	{
-		string oppSelection = PlayerPrefs.GetString("PlayerTeam");
-		
-		switch(oppSelection) 
+		switch(PlayerPrefs.GetString("PlayerTeam")) 
 		{
 		
 			case "India":
@@ -743,9 +741,7 @@ public class GameConstants : MonoBehaviour {
 	
 	public static string getAbbrevaitedOppTeams()
 	{
-		string oppSelection = currentOpponent;
-		
-		switch(oppSelection) 
+		switch(currentOpponent) 
 		{
 		
 			case "India":
@@ -1043,7 +1039,7 @@ public class GameConstants : MonoBehaviour {
 	public static string forFlurry()
 	{
 		string finalTag="Other";
-		int pm=matchesPlayed+1;
+		int matchNumber=matchesPlayed+1;
 		
 			if(PlayerPrefs.GetString("Tournament in Progress")=="Tournament1")
 			{
@@ -1053,7 +1049,7 @@ public class GameConstants : MonoBehaviour {
 				}
 				else
 				{
-					finalTag = "TM - TNC - R "+currentRound+" - M "+ pm +" - ";
+					finalTag = "TM - TNC - R "+currentRound+" - M "+ matchNumber +" - ";
 				}
 					
 			}
@@ -1069,11 +1065,11 @@ public class GameConstants : MonoBehaviour {
 				{
 					if(currentRound==1)
 					{
-						finalTag = "TM - CS - Match " + pm + " - ";
+						finalTag = "TM - CS - Match " + matchNumber + " - ";
 					}
 					else if(currentRound==2)
 					{
-						finalTag = "TM - CS - Super 4 - Match " + pm + " - ";
+						finalTag = "TM - CS - Super 4 - Match " + matchNumber + " - ";
 					}
 				}
 				
@@ -1089,11 +1085,11 @@ public class GameConstants : MonoBehaviour {
 			{
 				if(currentRound==1)
 				{
-					finalTag = "TM - WMC - Match " + pm + " - ";
+					finalTag = "TM - WMC - Match " + matchNumber + " - ";
 				}
 				else if(currentRound==2)
 				{
-					finalTag = "TM - WMC - Super 6 - Match " + pm + " - ";
+					finalTag = "TM - WMC - Super 6 - Match " + matchNumber + " - ";
 				}
 				else if(currentRound==3)
 				{
@@ -1113,11 +1109,11 @@ public class GameConstants : MonoBehaviour {
 				{
 					if(currentRound==1)
 					{
-						finalTag = "TM - PL - R 1 - M " + pm + " - ";	
+						finalTag = "TM - PL - R 1 - M " + matchNumber + " - ";	
 					}
 					else if(currentRound==2)
 					{
-						finalTag = "TM - PL - R 2 - M " + pm + " - ";
+						finalTag = "TM - PL - R 2 - M " + matchNumber + " - ";
 					}
 					else if(currentRound==3)
 					{

@@ -307,19 +307,13 @@ public class IntroScript : MonoBehaviour {
 
             if (result != null)
             {
-                float newFreq = GameConstants.InterstitFreq;
+                float newFreq;
 
-                int newFreq_tour = GameConstants.InterstitFreq_Tour;
-                int newFreq_super = GameConstants.InterstitFreq_superover;
-                int coins_Tour02 = GameConstants.Tour02Coins;
-                int coins_Tour03 = GameConstants.Tour03Coins;
-                int coins_Tour04 = GameConstants.Tour04Coins;
-                int coins_NetPractice = GameConstants.Net_CoinMultiplier;
-                int newFreq02 = GameConstants.InterstitFreq_Tour;
+                int newFreq_tour;
+                int newFreq_super;
 
-                int galrotroUnlockStatus = GameConstants.VellevikContestUnlockStatus;
-                int galrotroInfoStatus = GameConstants.VellevikContestInfoStatus;
-                string galrotroUnlockString = GameConstants.VellevikContestUnlockString;
+                int galrotroUnlockStatus;
+                int galrotroInfoStatus;
                 
 
                 if (result["interstitial_timer"] != null)

@@ -67,7 +67,7 @@ public class MenuVisibilityScript : MonoBehaviour
     public GameObject endScreenRematchBtn;
     public GameObject careerStats;
     public GameObject bottomPanelUI_endscreen;
-    static bool isInterstititialLoaded;
+    static bool isInterstitialLoaded;
 
     public GameObject promoScreen, menuselectionScreen;
 
@@ -358,10 +358,10 @@ public class MenuVisibilityScript : MonoBehaviour
             // set. The flag is then cleared so the same ad is not shown twice.
             if (GameConstants.InterstitFreq_Tour == 1)
             {
-                if (isInterstititialLoaded)
+                if (isInterstitialLoaded)
                 {
                     MoPub.showInterstitialAd(DeviceCheckScript.isAndroidPhone() ? GameConstants.PhoneInterstitialID : GameConstants.TabInterstitialID);
-                    isInterstititialLoaded = false;
+                    isInterstitialLoaded = false;
                 }
             }
 
@@ -1098,14 +1098,14 @@ public class MenuVisibilityScript : MonoBehaviour
     {
         MoPubManager.onInterstitialFailedEvent -= HandleonInterstitialFailedEvent;
         MoPubManager.onInterstitialLoadedEvent -= HandleonInterstitialLoadedEvent;
-        isInterstititialLoaded = false;
+        isInterstitialLoaded = false;
     }
 
     static void HandleonInterstitialLoadedEvent()
     {
         MoPubManager.onInterstitialFailedEvent -= HandleonInterstitialFailedEvent;
         MoPubManager.onInterstitialLoadedEvent -= HandleonInterstitialLoadedEvent;
-        isInterstititialLoaded = true;
+        isInterstitialLoaded = true;
     }
 
     IEnumerator StartTutorial()

@@ -48,9 +48,9 @@ public class load_challenge_scores : MonoBehaviour {
 	public GameObject FetchingData_loadingScreen;
 	public MenuScreenScript menuscript;
 	public SimpleJSON.JSONNode version_values;
-	string root_version;
+	string jsonstring_version;
 	public SimpleJSON.JSONNode version_values_2;
-	string root_versoion_2;
+	string rootjsonstring_version;
 
 	// Tourney Limits 
 	public SimpleJSON.JSONNode dynamic_limits_new, root_values2;
@@ -86,8 +86,8 @@ public class load_challenge_scores : MonoBehaviour {
 
 	void Awake()
 	{
-		// Only the first instance registers itself; the offline loaders read the timer through
-		// _inst, so a later copy still writes its parsed data into the first instance's fields.
+		// Only the first instance registers itself; the offline loaders read the timer back through
+		// _inst, so a later copy parses into its own fields but reads the first instance's.
 		if (_inst == null)
 		{
 			_inst = this;
@@ -102,16 +102,15 @@ public class load_challenge_scores : MonoBehaviour {
 		if (Application.internetReachability != NetworkReachability.NotReachable) {
 			print ("is net On");
 			//check for version here
-			string rooturl1 = GameConstants.INTERS_FREQUENCY_LINK;
-			WWW rootwww1 = new WWW (rooturl1);
+			WWW rootwww1 = new WWW (GameConstants.INTERS_FREQUENCY_LINK);
 			yield return rootwww1;
 			// The version file's address comes from the root config; without it the failed root
 			// request stands for the version file's.
 			WWW www = rootwww1;
 			if (rootwww1.error == null) {
-				root_versoion_2 = rootwww1.data;
-				print ("version : " + root_versoion_2);
-				version_values_2 = SimpleJSON.JSON.Parse (root_versoion_2);
+				rootjsonstring_version = rootwww1.data;
+				print ("version : " + rootjsonstring_version);
+				version_values_2 = SimpleJSON.JSON.Parse (rootjsonstring_version);
 				string url = (string)version_values_2 ["result"] ["extras"] ["miscellaneous"];
 				www = new WWW (url);
 				yield return www;
@@ -119,19 +118,19 @@ public class load_challenge_scores : MonoBehaviour {
 			// If the version file itself cannot be downloaded, the bundled copy is used, so an
 			// unreachable server leaves the version at the bundled number.
 			if (www.error == null) {
-				root_version = www.data;
+				jsonstring_version = www.data;
 				Debug.Log ("online data for challenges : " + jsonstring);
 			} else {
 				TextAsset txt = (TextAsset)Resources.Load ("miscellaneous", typeof(TextAsset));
-				root_version = txt.text;
+				jsonstring_version = txt.text;
 			}
-			version_values = SimpleJSON.JSON.Parse (root_version);
+			version_values = SimpleJSON.JSON.Parse (jsonstring_version);
 
 		} else {
 			print ("the net is off");
 			TextAsset txt = (TextAsset)Resources.Load ("miscellaneous", typeof(TextAsset));
-			root_version = txt.text;
-			version_values = SimpleJSON.JSON.Parse (root_version);
+			jsonstring_version = txt.text;
+			version_values = SimpleJSON.JSON.Parse (jsonstring_version);
 		}
 
 
@@ -264,8 +263,7 @@ public class load_challenge_scores : MonoBehaviour {
 	// ONLINE LOADING
 	IEnumerator LoadData_Online()
 	{
-		string rooturl1 = GameConstants.INTERS_FREQUENCY_LINK;
-		WWW rootwww1 = new WWW (rooturl1);
+		WWW rootwww1 = new WWW (GameConstants.INTERS_FREQUENCY_LINK);
 		yield return rootwww1;
 		if (rootwww1.error == null) {
 			rootjsonstring1 = rootwww1.data;
@@ -346,8 +344,7 @@ public class load_challenge_scores : MonoBehaviour {
 	// KNOCKOUT ONLINE DATA 
 	IEnumerator Premeir_knock_online_data()
 	{
-		string rooturl = GameConstants.INTERS_FREQUENCY_LINK;
-		WWW rootwww = new WWW (rooturl);
+		WWW rootwww = new WWW (GameConstants.INTERS_FREQUENCY_LINK);
 		yield return rootwww;
 		if (rootwww.error == null) {
 			rootjsonstring = rootwww.data;
@@ -404,8 +401,7 @@ public class load_challenge_scores : MonoBehaviour {
 	// Tournament Lower And Upper Limit
 	public IEnumerator LoadScoreDataOnline()
 	{
-		string rooturl2 = GameConstants.INTERS_FREQUENCY_LINK;
-		WWW rootwww2 = new WWW (rooturl2);
+		WWW rootwww2 = new WWW (GameConstants.INTERS_FREQUENCY_LINK);
 		yield return rootwww2;
 		if (rootwww2.error == null) {
 			rootjsonstring2 = rootwww2.data;
@@ -444,7 +440,7 @@ public class load_challenge_scores : MonoBehaviour {
 		TextAsset txt = (TextAsset)Resources.Load ("miscellaneous", typeof(TextAsset));
 		jsonstring_time = txt.text;
 		dynamic_PNS_time = SimpleJSON.JSON.Parse (jsonstring_time);
-		// The timer is read through the static _inst, so it is stored on the registered instance.
+		// The timer is read back through the static _inst, the registered instance.
 		int PNS_timer = _inst.dynamic_PNS_time ["PNS"] [0] ["TimeInSeconds"].AsInt;
 		PlayerPrefs.SetInt ("PNS_timer_prefs", PNS_timer);
 		PlayerPrefs.Save ();
@@ -452,8 +448,7 @@ public class load_challenge_scores : MonoBehaviour {
 	// PNS TIMER
 	public IEnumerator LoadPNSTIMEOnline()
 	{
-		string rooturl3 = GameConstants.INTERS_FREQUENCY_LINK;
-		WWW rootwww3 = new WWW (rooturl3);
+		WWW rootwww3 = new WWW (GameConstants.INTERS_FREQUENCY_LINK);
 		yield return rootwww3;
 		if (rootwww3.error == null) {
 			rootjsonstring3 = rootwww3.data;
@@ -462,8 +457,8 @@ public class load_challenge_scores : MonoBehaviour {
 			yield break;
 		}
 		root_values3 = SimpleJSON.JSON.Parse (rootjsonstring3);
-		string urlScore = (string)root_values3 ["result"] ["extras"] ["miscellaneous"];
-		WWW www3 = new WWW (urlScore);
+		string urlTime = (string)root_values3 ["result"] ["extras"] ["miscellaneous"];
+		WWW www3 = new WWW (urlTime);
 		yield return www3;
 		if (www3.error == null) {
 			jsonstring_time = www3.data;
@@ -500,8 +495,7 @@ public class load_challenge_scores : MonoBehaviour {
 	// STORE ONLINE - LOAD DATA FROM SERVER 
 	IEnumerator Store_LoadData_Online()
 	{
-		string rooturl1 = GameConstants.INTERS_FREQUENCY_LINK;
-		WWW rootwww1 = new WWW (rooturl1);
+		WWW rootwww1 = new WWW (GameConstants.INTERS_FREQUENCY_LINK);
 		yield return rootwww1;
 		if (rootwww1.error == null) {
 			rootjsonstring1_Store = rootwww1.data;
@@ -542,8 +536,7 @@ public class load_challenge_scores : MonoBehaviour {
 	//KNOCKOUT ONLINE DATAS
 	IEnumerator knockout_description_online()
 	{
-		string rooturl1 = GameConstants.INTERS_FREQUENCY_LINK;
-		WWW rootwww1 = new WWW (rooturl1);
+		WWW rootwww1 = new WWW (GameConstants.INTERS_FREQUENCY_LINK);
 		yield return rootwww1;
 		if (rootwww1.error == null) {
 			rootjsonstring1_knockout_description = rootwww1.data;
@@ -579,8 +572,7 @@ public class load_challenge_scores : MonoBehaviour {
 	// PLAYER NAMES ONLINE
 	IEnumerator PlayerNames_Online()
 	{
-		string rooturl1 = GameConstants.INTERS_FREQUENCY_LINK;
-		WWW rootwww1 = new WWW (rooturl1);
+		WWW rootwww1 = new WWW (GameConstants.INTERS_FREQUENCY_LINK);
 		yield return rootwww1;
 		if (rootwww1.error == null) {
 			rootjsonstring1_PlayerNames = rootwww1.data;
