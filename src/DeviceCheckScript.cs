@@ -14,7 +14,7 @@ public class DeviceCheckScript : MonoBehaviour {
         ASPECT_427_240 = 8,
     };
 
-    static float screenWidth, screenHeight;
+    static float screenWidthInches, screenHeightInches;
     public static double androidDevSize;
     public static ScreenAspect m_curAspectRatio;
 
@@ -34,20 +34,20 @@ public class DeviceCheckScript : MonoBehaviour {
 
     void Awake()
     {
-        screenWidth = DisplayMetricsAndroid.WidthPixels / DisplayMetricsAndroid.XDPI;
-        screenHeight = DisplayMetricsAndroid.HeightPixels / DisplayMetricsAndroid.YDPI;
+        screenWidthInches = DisplayMetricsAndroid.WidthPixels / DisplayMetricsAndroid.XDPI;
+        screenHeightInches = DisplayMetricsAndroid.HeightPixels / DisplayMetricsAndroid.YDPI;
         // Diagonal in inches, from pixel counts divided by dots per inch. For example, 3 by 4
         // inches gives 5.
-        androidDevSize = Mathf.Sqrt(Mathf.Pow(screenWidth, 2f) + Mathf.Pow(screenHeight, 2f));
+        androidDevSize = Mathf.Sqrt(Mathf.Pow(screenWidthInches, 2f) + Mathf.Pow(screenHeightInches, 2f));
 
         detectAspectRatio();
     }
 
     public static bool isAndroidPhone()
     {
-        screenWidth = DisplayMetricsAndroid.WidthPixels / DisplayMetricsAndroid.XDPI;
-        screenHeight = DisplayMetricsAndroid.HeightPixels / DisplayMetricsAndroid.YDPI;
-        androidDevSize = Mathf.Sqrt(Mathf.Pow(screenWidth, 2f) + Mathf.Pow(screenHeight, 2f));
+        screenWidthInches = DisplayMetricsAndroid.WidthPixels / DisplayMetricsAndroid.XDPI;
+        screenHeightInches = DisplayMetricsAndroid.HeightPixels / DisplayMetricsAndroid.YDPI;
+        androidDevSize = Mathf.Sqrt(Mathf.Pow(screenWidthInches, 2f) + Mathf.Pow(screenHeightInches, 2f));
 
         // A diagonal of exactly 6 inches still counts as a phone here.
         if(androidDevSize > 6)
@@ -122,8 +122,8 @@ public class DeviceCheckScript : MonoBehaviour {
     }
 
     /// <summary>
-    /// Reads androidDevSize as last set by Awake or isAndroidPhone. Sizes of exactly 6 or 8,
-    /// anything from 8 to 11 inclusive of the ends, and 11 and above all fall to the last branch.
+    /// Reads androidDevSize as last set by Awake or isAndroidPhone. Sizes of exactly 6, 8 or 11,
+    /// and above 11, all fall to the last branch.
     /// </summary>
     public static string androidDevType()
     {

@@ -45,10 +45,10 @@ public class FeedbackScript : MonoBehaviour {
 		form.AddField("email_id",emailid);
 		WWW www = new WWW(uploadurl, form);
 
-		StartCoroutine(startupdating(www));
+		StartCoroutine(waitForUpload(www));
 	}
 
-	private IEnumerator startupdating(WWW www)
+	private IEnumerator waitForUpload(WWW www)
 	{
 		yield return www;
 		// The confirmation shows and the fields clear once the server has the feedback; on a

@@ -82,11 +82,9 @@ public class GooglePNSScript : MonoBehaviour
 		{
 			sendPrizeLocalNotif = true;
 		}
-		string url;
 		if (!string.IsNullOrEmpty (open_url)&& !GameConstants.isURLOpened) {
 						GameConstants.isURLOpened=true;
-			url=open_url;
-			Application.OpenURL (url);
+			Application.OpenURL (open_url);
 				}
 		
 		showBadge (badge);
@@ -94,7 +92,6 @@ public class GooglePNSScript : MonoBehaviour
 		//Clear it locally.
 		badge = 0;
 		open_url = string.Empty;
-		url = string.Empty;
 		jsonDict.Clear ();
 		GoogleCloudMessaging.cancelAll ();
 	}

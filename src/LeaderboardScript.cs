@@ -145,10 +145,9 @@ public class LeaderboardScript : MonoBehaviour
     }
 
     /// <summary>
-    /// The parameter shadows the _webview field, so Hide and Destroy act on the view that sent the
-    /// message.
+    /// Hide and Destroy act on the view that sent the message.
     /// </summary>
-    void OnReceivedMessage(UniWebView _webview, UniWebViewMessage message)
+    void OnReceivedMessage(UniWebView webView, UniWebViewMessage message)
     {
 
         if (String.Equals(message.path, "signin"))
@@ -161,12 +160,12 @@ public class LeaderboardScript : MonoBehaviour
 
         else if (String.Equals(message.path, "close"))
         {
-            _webview.Hide();
-            GameObject.Destroy(_webview);
+            webView.Hide();
+            GameObject.Destroy(webView);
         }
         // Runs after the path checks as well, so a signin message on a googlelogin page can start
         // LogIntoGooglePlus twice.
-        if (_webview.currentUrl.Contains("googlelogin"))
+        if (webView.currentUrl.Contains("googlelogin"))
         {
             if (Application.internetReachability == NetworkReachability.ReachableViaLocalAreaNetwork ||
                 Application.internetReachability == NetworkReachability.ReachableViaCarrierDataNetwork)

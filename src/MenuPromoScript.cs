@@ -55,8 +55,8 @@ public class MenuPromoScript : MonoBehaviour {
 			
 			promoRawImage1.texture = imageURL_1.texture;
 			
-			// The click URL is replaced only after its banner is set, so slots the loop has not
-			// yet reached keep their earlier URL and texture.
+			// The click URL is replaced only after its banner is set, so later slots keep their
+			// earlier URL and texture until they are reached.
 			Click_url_1 = promoNo_1 ["click_url"].ToString ();
 			
 			Hashtable promoNo_2 = promo ["two"] as Hashtable;

@@ -211,8 +211,7 @@ public class SuperScorer_team_selection : MonoBehaviour {
 				Selected_Obj [i].SetActive (false);
 			}
 		}
-        string[] key_arr = { "Team Name", Country[country_number].ToString() };
-        FlurryHelper.LogEvent("SS - Team Selected", key_arr);
+        FlurryHelper.LogEvent("SS - Team Selected", new string[] { "Team Name", Country[country_number].ToString() });
 
         ContinueButton.SetActive(true);
         // Picking a team here marks no tournament as in progress.
@@ -220,11 +219,11 @@ public class SuperScorer_team_selection : MonoBehaviour {
 	}
 	void select_opponent(){
 		// Draws 0 to 8 and redraws on a clash, so the opponent always differs from MyCountryID.
-		int x = Random.Range (0, 9);
-		if (x == GameConstants.MyCountryID) {
+		int opponentId = Random.Range (0, 9);
+		if (opponentId == GameConstants.MyCountryID) {
 			select_opponent ();
 		} else {
-            GameConstants.OppCountryID = x;
+            GameConstants.OppCountryID = opponentId;
 		}
 	}
 
@@ -260,12 +259,12 @@ public class SuperScorer_team_selection : MonoBehaviour {
         PlayerPrefs.Save();
 
         // The integer Random.Range(1, 6) returns 1 to 5, one value for each bowler type below.
-        int x = Random.Range(1, 6);
+        int bowlerType = Random.Range(1, 6);
         FlurryHelper.LogEvent("SS - Select 3 Overs");
 
         FlurryHelper.LogEvent("SS - 3 Overs - Match Start");
 
-        switch (x)
+        switch (bowlerType)
         {
             case 1:
                 NetPracticeBowlerSelection._inst.Swing();
@@ -296,8 +295,8 @@ public class SuperScorer_team_selection : MonoBehaviour {
         FlurryHelper.LogEvent("SS - Select 5 Overs");
         FlurryHelper.LogEvent("SS - 5 Overs - Match Start");
 
-        int x = Random.Range(1, 6);
-        switch (x)
+        int bowlerType = Random.Range(1, 6);
+        switch (bowlerType)
         {
             case 1:
                 NetPracticeBowlerSelection._inst.Swing();
@@ -328,8 +327,8 @@ public class SuperScorer_team_selection : MonoBehaviour {
         FlurryHelper.LogEvent("SS - 10 Overs - Match Start");
 
 
-        int x = Random.Range(1, 6);
-        switch (x)
+        int bowlerType = Random.Range(1, 6);
+        switch (bowlerType)
         {
             case 1:
                 NetPracticeBowlerSelection._inst.Swing();

@@ -58,7 +58,7 @@ public class TestScript : MonoBehaviour {
 	}
 	
 	
-	IEnumerator PlayShotAnimation(int num)
+	IEnumerator PlayShotAnimation(int shotNumber)
 	{
 		if(GameConstants.shotTimings == "miss")
 		{
@@ -66,7 +66,7 @@ public class TestScript : MonoBehaviour {
 		}
 		
 		yield return new WaitForSeconds(0.1f);
-		shotAnim.SetInteger("ShotNumber", num);
+		shotAnim.SetInteger("ShotNumber", shotNumber);
 		yield return new WaitForSeconds(0);
 		shotAnim.SetInteger("ShotNumber", 0);
 	}

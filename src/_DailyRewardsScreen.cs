@@ -54,9 +54,9 @@ public class _DailyRewardsScreen : MonoBehaviour
 			if (PlayerPrefs.HasKey ("setDayCycle")) {
 				// The stored value is the index of the next day to claim, so days before it show
 				// as collected and only its button is claimable.
-				int temp_daycycle1 = PlayerPrefs.GetInt ("setDayCycle");
+				int nextDayIndex = PlayerPrefs.GetInt ("setDayCycle");
 				for (int i = 0; i < ClaimButton.Length; i++) {
-					if (i == temp_daycycle1) {
+					if (i == nextDayIndex) {
 						ClaimButton [i].SetActive (true);
 						LockedButton [i].SetActive (false);
 					} else {
@@ -64,7 +64,7 @@ public class _DailyRewardsScreen : MonoBehaviour
 						LockedButton [i].SetActive (true);
 					}
 				}
-				for (int j = 0; j < temp_daycycle1; j++) {
+				for (int j = 0; j < nextDayIndex; j++) {
 					coin_img [j].SetActive (false);
 					powershot_number_text [j].SetActive (false);
 					Green_check [j].SetActive (true);

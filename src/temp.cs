@@ -54,19 +54,19 @@ public class temp : MonoBehaviour {
 		}
 	}
 
-	IEnumerator arrange_Array(int buffer)
+	IEnumerator arrange_Array(int selectedSlot)
 	{
 		// jump is never reset, so numbers keep climbing across presses; number needs at least
 		// eight entries.
 		for(int i=0;i<8;i++)
 		{
-			if(i!=buffer)
+			if(i!=selectedSlot)
 			{
 				number[i]=jump;
 			}
 			else
 			{
-				// The selected slot is bumped one past its neighbour; from jump 0 with buffer 2
+				// The selected slot is bumped one past its neighbour; from jump 0 with slot 2
 				// the result is 0,1,3,4,5,6,7,8.
 				jump++;
 				number[i]=jump;

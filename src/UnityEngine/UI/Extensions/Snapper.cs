@@ -78,14 +78,14 @@ namespace UnityEngine.UI.Extensions
 				for (int i = 0; i < _screens; ++i) {
 					// Samples each page's content position by jumping the scroll there. With 3
 					// pages the normalized positions are 0, 0.5 and 1.
-					_scroll_rect.horizontalNormalizedPosition = (float)i / (float)System.Math.Max (_screens - 1, 1);
+					_scroll_rect.horizontalNormalizedPosition = (float)i / System.Math.Max (_screens - 1, 1);
 					_positions.Add (_screensContainer.localPosition);
 				}
 			}
 
 
 			// _startingScreen is 1-based, so 1 means the first page.
-			_scroll_rect.horizontalNormalizedPosition = (float)(_startingScreen - 1) / (float)System.Math.Max (_screens - 1, 1);
+			_scroll_rect.horizontalNormalizedPosition = (float)(_startingScreen - 1) / System.Math.Max (_screens - 1, 1);
 
 
 			_containerSize = (int)_screensContainer.gameObject.GetComponent<RectTransform> ().offsetMax.x;
@@ -218,7 +218,6 @@ namespace UnityEngine.UI.Extensions
 		{
 			int offset = 0;
             int width = Screen.width;
-            int dist = 0;
 			int offset_val = 0;
 
 			int i = 0;
@@ -234,7 +233,7 @@ namespace UnityEngine.UI.Extensions
 			}
 
 
-			dist = (int)offset_val + offset * (-1);
+			int dist = offset_val + offset * (-1);
 			_screensContainer.GetComponent<RectTransform> ().offsetMax = new Vector2 (dist, 0f);
 
 		}
