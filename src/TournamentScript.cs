@@ -11,7 +11,7 @@ public class TournamentScript : MonoBehaviour {
 	// 7, Super 4, final. Power Cup: 7, Super 6, semi, final. Premier Knockout: its seven matches.
 	static int[][] rounds = { new int[]{4, 1}, new int[]{7, 3, 1}, new int[]{7, 5, 1, 1}, new int[]{3, 2, 1, 1} };
 
-	static int number() {
+	static int tournamentNumber() {
 		return int.Parse(PlayerPrefs.GetString("Tournament in Progress").Substring(10));
 	}
 
@@ -21,7 +21,7 @@ public class TournamentScript : MonoBehaviour {
 		GameConstants.MyCountryID = id;
 		Color dark = new Color(0.05f, 0.2f, 0.32f, 1), gold = new Color(1f, 0.76f, 0f, 1f);
 		for (int i = 0; i < text.Length; i++) {
-			text[i].color = i == id ? dark : new Color(1, 1, 1, 1);
+			text[i].color = i == id ? dark : Color.white;
 			patch[i].color = i == id ? gold : dark;
 			if (circle != null)
 				circle[i].color = i == id ? gold : dark;
@@ -54,7 +54,7 @@ public class TournamentScript : MonoBehaviour {
 	// Continue on the end screen of a match that was not the final.
 	public void nextOpponent() {
 		if (GameConstants.isWin) {
-			if (++GameConstants.matchesPlayed >= rounds[number() - 1][GameConstants.currentRound - 1]) {
+			if (++GameConstants.matchesPlayed >= rounds[tournamentNumber() - 1][GameConstants.currentRound - 1]) {
 				GameConstants.currentRound++;
 				GameConstants.matchesPlayed = 0;
 			}
@@ -75,7 +75,7 @@ public class TournamentScript : MonoBehaviour {
 		if (opp >= GameConstants.MyCountryID)
 			opp++;
 		PlayerPrefs.SetString("Tournament Opponent", teams[opp]);
-		ScoreGeneratorScript.newTarget(number());
+		ScoreGeneratorScript.newTarget(tournamentNumber());
 		restore();
 		MenuVisibilityScript._inst.preMatchScreenVisiblity();
 		showKnockout();
@@ -83,7 +83,7 @@ public class TournamentScript : MonoBehaviour {
 
 	void restore() {
 		GameConstants.setOpponentColor(PlayerPrefs.GetString("Tournament Opponent"));
-		int[] r = rounds[number() - 1];
+		int[] r = rounds[tournamentNumber() - 1];
 		GameConstants.isFinal = GameConstants.currentRound == r.Length;
 		GameConstants.isSemiQualified = r.Length > 2 && GameConstants.currentRound >= r.Length - 1;
 		Tournament2Script._Nextqualifier = GameConstants.MyCountryID >= 7;

@@ -41,7 +41,7 @@ public class TournamentUnlockScript : MonoBehaviour
 		}
 		else
 		{
-			championsCup_text.color = new Color(1f,1f,1f,1f);
+			championsCup_text.color = Color.white;
 		}
 		if(PlayerPrefs.GetInt("Tournament3 Unlocked") == 2 || PlayerPrefs.GetInt("Tournament3 Unlocked") == 1)
 		{
@@ -52,7 +52,7 @@ public class TournamentUnlockScript : MonoBehaviour
 
 		else
 		{
-			powercup_text.color = new Color(1f,1f,1f,1f);
+			powercup_text.color = Color.white;
 		}
 
 		if(PlayerPrefs.GetInt("Tournament4 Unlocked") == 2 ||PlayerPrefs.GetInt("Tournament4 Unlocked") == 1)
@@ -63,7 +63,7 @@ public class TournamentUnlockScript : MonoBehaviour
 		}
 		else
 		{
-			premierKnockout_text.color = new Color(1f,1f,1f,1f);
+			premierKnockout_text.color = Color.white;
 		}
 
 	}

@@ -1,4 +1,4 @@
-// Stand-in for Unity's value types and maths (Vector2/3/4, Color, Quaternion, Mathf, Random) and the
+// Stand-in for Unity's value types and maths (Vector2/3/4, Color, Mathf, Random) and the
 // game clock (Time), which Engine.Frame advances.
 using System;
 
