@@ -308,13 +308,10 @@ public class IntroScript : MonoBehaviour {
             if (result != null)
             {
                 float newFreq;
-
                 int newFreq_tour;
                 int newFreq_super;
-
                 int galrotroUnlockStatus;
                 int galrotroInfoStatus;
-                
 
                 if (result["interstitial_timer"] != null)
                 {
